@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.Office.Interop.Word;
+using System.Text.RegularExpressions;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.IO;
+
+namespace PoetHelper
+{
+    public partial class Form1 : Form
+    {
+        private void bAddDct_Click(object sender, EventArgs e)
+        {
+            if (this.workDict == null)
+            {
+                this.s = "Словарь не может быть дополнен - он не создан или не загружен!";
+                MessageBox.Show(this.s, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            this.openFileDialog1.Filter = "Файлы словарей (*.dct)|*.dct";
+            bool flag = false;
+            if (Directory.Exists(this.sDirSave))
+            {
+                this.openFileDialog1.InitialDirectory = this.sDirSave;
+            }
+            PoetHelper.Dictionary dictionary = null;
+            if (this.openFileDialog1.ShowDialog() == DialogResult.OK)
+            {
+                string str = string.Empty;
+                string str1 = string.Empty;
+                string str2 = string.Empty;
+                string str3 = string.Empty;
+                Stream stream = null;
+                BinaryFormatter binaryFormatter = null;
+                dictionary = new PoetHelper.Dictionary();
+                try
+                {
+                    try
+                    {
+                        stream = new FileStream(this.openFileDialog1.FileName, FileMode.Open, FileAccess.Read);
+                        binaryFormatter = new BinaryFormatter();
+                        dictionary = binaryFormatter.Deserialize(stream) as PoetHelper.Dictionary;
+                    }
+                    catch (System.Runtime.Serialization.SerializationException)
+                    {
+                        flag = true;
+                    }
+                    catch (IOException)
+                    {
+                        flag = true;
+                    }
+                }
+                finally
+                {
+                    if (stream != null)
+                    {
+                        stream.Close();
+                    }
+                    if (binaryFormatter != null)
+                    {
+                        binaryFormatter = null;
+                    }
+                }
+                if (flag || dictionary == null)
+                {
+                    str = string.Concat("Не удалось загрузить словарь - ", this.openFileDialog1.FileName, "!\n");
+                    str = string.Concat(str, "Возможно файл словаря поврежден или создан в другой версии программы!!!!");
+                    MessageBox.Show(str, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    dictionary = null;
+                    return;
+                }
+                Regex regex = new Regex("@");
+                this.pb2.Value = 0;
+                this.pb2.Maximum = dictionary.Count + 1;
+                foreach (System.Collections.DictionaryEntry dictionaryEntry in dictionary.HashTable)
+                {
+                    this.pb2.Value = this.pb2.Value + 1;
+                    str1 = dictionaryEntry.Value as string;
+                    str = dictionaryEntry.Key as string;
+                    if (!this.workDict.Contains(str))
+                    {
+                        this.workDict.Add(str, str1);
+                    }
+                    else
+                    {
+                        str2 = this.workDict.Translate(str);
+                        string[] strArrays1 = regex.Split(str1);
+                        for (int i = 0; i < strArrays1.Length; i++)
+                        {
+                            str3 = strArrays1[i];
+                            if (!string.IsNullOrEmpty(str3))
+                            {
+                                if (!str2.Contains(string.Concat("@", str3, "@")))
+                                {
+                                    str2 = string.Concat(str2, str3, "@");
+                                }
+                            }
+                        }
+                        this.workDict.HashTable.Remove(str);
+                        this.workDict.Add(str, str2);
+                    }
+                }
+                this.pb2.Value = 0;
+                this.vSaveThis();
+                this.vClear();
+                this.vLoadView();
+                this.slb.Text = string.Concat(new string[] { "Загружен и сохранен рабочий словарь: ", this.sWorkDict, " объемом ", this.workDict.Count.ToString(), " записей" });
+                this.vClearSgeetDic();
+                this.fChangeDic = false;
+            }
+        }
+
+        private void vClearSgeetDic()
+        {
+            this.lbWorkerFile.Text = "Текст не выбран";
+            this.lbCreatetText.Text = "Текст не выбран";
+            this.labRhymes.Text = "Поиск рифм не выполнялся";
+            this.lvRhyme.Items.Clear();
+            this.lvRhyme.Columns.Clear();
+            this.tbText.Text = string.Empty;
+            this.lbText.Items.Clear();
+        }
+
+        private void rtbPoet_KeyUp(object sender, KeyEventArgs e)
+        {
+            if (!string.IsNullOrEmpty(this.rtbPoet.Text))
+            {
+                this.fChangePoem = true;
+            }
+        }
+    }
+}

@@ -877,6 +877,18 @@ namespace PoetHelper
             }
         }
 
+        /// <summary>
+        /// Fills the dictionary page from workDict after every load and change of the dictionary.
+        /// With no dictionary loaded it does nothing.
+        /// </summary>
+        private void vLoadView()
+        {
+            if (this.workDict != null)
+            {
+                this.vGetAllWord();
+            }
+        }
+
         private void vWriteDic(string sp1, string sp2)
         {
             ListViewItem item = new ListViewItem(new string[] { sp1, sp2 });

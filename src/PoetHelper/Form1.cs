@@ -42,6 +42,23 @@ namespace PoetHelper
         private Color clBackWindow2 = Color.White;
         private Color clBackButton = Color.White;
         private Color clBackButtonStart = Color.White;
+        // состояние программы
+        private bool fBlock = false;        // блокировка событий комбобокса словарей
+        private bool fBlock1 = false;       // загрузка словаря по кнопке - без итогового сообщения
+        private bool fBack = false;         // вернуть выбор словаря по таймеру
+        private bool fLoadDict = false;     // загрузить рабочий словарь по таймеру при старте
+        private bool fChangeDic = false;    // в словаре есть несохраненные изменения
+        private bool fChangePoem = false;   // в окне произведения есть несохраненный текст
+        private Dictionary workDict = null; // рабочий словарь
+        private ListBox lbFiles;            // полные пути словарей из cbDicts
+        private Microsoft.Office.Interop.Word.Application wordapp;
+        private Microsoft.Office.Interop.Word.Document worddocument;
+        private string[] vsrgString1;
+        private string[] vsrgString2;
+        private System.Text.StringBuilder sStringBuilder;
+        private string[] sS;                // строки подготовленного текста
+        private System.Collections.SortedList slRhyme; // найденные пары "слово@рифма" - число повторов
+        private Size screen;                // рабочая область экрана
 
         public Form1()
         {

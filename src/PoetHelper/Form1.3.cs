@@ -691,30 +691,7 @@ namespace PoetHelper
                         str2 = this.lvRhyme.Items[num3].SubItems[1].Text;
                         str4 = this.lvRhyme.Items[num3].SubItems[2].Text;
                     }
-                    if (this.workDict.Contains(str))
-                    {
-                        this.s = this.workDict.Translate(str);
-                        // The rhyme is wrapped in "@" so that a rhyme that is only part of a
-                        // stored rhyme is not taken as already present. For example, "oon" is not
-                        // found inside "@moon@".
-                        if (!this.s.Contains("@" + str2 + "@"))
-                        {
-                            // The old entry is removed first and then added again with the longer
-                            // value.
-                            this.workDict.HashTable.Remove(str);
-                            this.s = this.s + "@" + str2 + "@";
-                            // Joining "@a@" and "@b@" gives "@a@@b@". Collapsing the double "@"
-                            // gives "@a@b@".
-                            this.s = this.s.Replace("@@", "@");
-                            this.workDict.Add(str, this.s);
-                        }
-                    }
-                    else
-                    {
-                        // A new word gets a value that starts and ends with "@", which vGetAllWord
-                        // and vGetRhyme expect when they strip the outer markers.
-                        this.workDict.Add(str, "@" + str2 + "@");
-                    }
+                    this.vAddRhymeToDic(str, str2);
                 }
             }
             else
@@ -742,6 +719,38 @@ namespace PoetHelper
                 {
                     this.vSaveThis();
                 }
+            }
+        }
+
+        /// <summary>
+        /// Adds one pair to workDict: a new word gets "@rhyme@", a known word gains the rhyme
+        /// unless it holds it already.
+        /// </summary>
+        private void vAddRhymeToDic(string str, string str2)
+        {
+            if (this.workDict.Contains(str))
+            {
+                this.s = this.workDict.Translate(str);
+                // The rhyme is wrapped in "@" so that a rhyme that is only part of a
+                // stored rhyme is not taken as already present. For example, "oon" is not
+                // found inside "@moon@".
+                if (!this.s.Contains("@" + str2 + "@"))
+                {
+                    // The old entry is removed first and then added again with the longer
+                    // value.
+                    this.workDict.HashTable.Remove(str);
+                    this.s = this.s + "@" + str2 + "@";
+                    // Joining "@a@" and "@b@" gives "@a@@b@". Collapsing the double "@"
+                    // gives "@a@b@".
+                    this.s = this.s.Replace("@@", "@");
+                    this.workDict.Add(str, this.s);
+                }
+            }
+            else
+            {
+                // A new word gets a value that starts and ends with "@", which vGetAllWord
+                // and vGetRhyme expect when they strip the outer markers.
+                this.workDict.Add(str, "@" + str2 + "@");
             }
         }
 

@@ -130,5 +130,136 @@ namespace PoetHelper
                 this.fChangePoem = true;
             }
         }
+
+        private void bLoad_Click(object sender, EventArgs e)
+        {
+            this.vCreateTextFromFile(1);
+        }
+
+        private void bSave_Click(object sender, EventArgs e)
+        {
+            // сохранить произведение в текстовый файл
+            this.saveFileDialog1.Filter = "Текстовые(.txt) файлы|*.txt";
+            this.saveFileDialog1.InitialDirectory = this.sDirSavePoema;
+            this.saveFileDialog1.FileName = string.Empty;
+            if (this.saveFileDialog1.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            File.WriteAllLines(this.saveFileDialog1.FileName, this.rtbPoet.Lines, System.Text.Encoding.Default);
+            this.sDirSavePoema = Path.GetDirectoryName(this.saveFileDialog1.FileName);
+            this.iRegistry(5);
+            this.fChangePoem = false;
+        }
+
+        private void bClear_Click(object sender, EventArgs e)
+        {
+            if (this.fChangePoem && !string.IsNullOrEmpty(this.rtbPoet.Text))
+            {
+                this.s = "В окне произведения содержится не сохраненный текст! Вы уверены, что хотите его удалить?";
+                if (MessageBox.Show(this.s, "Вопрос", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
+                {
+                    return;
+                }
+            }
+            this.rtbPoet.Text = string.Empty;
+            this.fChangePoem = false;
+        }
+
+        // слово из tbWord для работы с рифмами; null - словарь не загружен или слово пустое
+        private string sGetPoemWord()
+        {
+            if (this.workDict == null)
+            {
+                this.s = "Рифмы не могут быть подготовлены - не создан или не загружен рабочий словарь!";
+                MessageBox.Show(this.s, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return null;
+            }
+            string str = this.tbWord.Text.ToLower();
+            if (string.IsNullOrEmpty(str))
+            {
+                MessageBox.Show(" Отсутствует текст слова для поиска рифма!!", "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return null;
+            }
+            return str;
+        }
+
+        // показать в lvRh рифмы слова из рабочего словаря
+        private void vShowPoemRhymes(string str)
+        {
+            this.lvRh.Items.Clear();
+            if (this.workDict.Contains(str))
+            {
+                foreach (string str2 in this.workDict.Translate(str).Split(new char[] { '@' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    this.lvRh.Items.Add(str2);
+                }
+            }
+            if (this.lvRh.Items.Count > 0)
+            {
+                this.lbRhSearch.Text = "Найдено рифм: " + this.lvRh.Items.Count.ToString();
+            }
+            else
+            {
+                this.lbRhSearch.Text = "Рифмы к слову \"" + str + "\" не найдены";
+            }
+        }
+
+        private void bSearchRh_Click(object sender, EventArgs e)
+        {
+            string str = this.sGetPoemWord();
+            if (str != null)
+            {
+                this.vShowPoemRhymes(str);
+            }
+        }
+
+        private void bAddRh_Click(object sender, EventArgs e)
+        {
+            string str = this.sGetPoemWord();
+            if (str == null)
+            {
+                return;
+            }
+            string str2 = this.tbAddRh.Text.Trim().ToLower();
+            if (string.IsNullOrEmpty(str2))
+            {
+                MessageBox.Show(" Отсутствует текст рифм к слову!!", "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            this.vAddRhymeToDic(str, str2);
+            this.vSaveThis();
+            this.vLoadView();
+            this.vShowPoemRhymes(str);
+        }
+
+        private void bDelRh_Click(object sender, EventArgs e)
+        {
+            string str = this.sGetPoemWord();
+            if (str == null)
+            {
+                return;
+            }
+            if (this.lvRh.CheckedItems.Count <= 0 || !this.workDict.Contains(str))
+            {
+                this.s = " В списке рифм нет строк помеченных галочкой для удаления??";
+                MessageBox.Show(this.s, "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            this.s = this.workDict.Translate(str);
+            foreach (ListViewItem item in this.lvRh.CheckedItems)
+            {
+                this.s = this.s.Replace("@" + item.Text + "@", "@");
+            }
+            this.workDict.HashTable.Remove(str);
+            // слово, у которого не осталось рифм, удаляется из словаря
+            if (this.s != "@")
+            {
+                this.workDict.Add(str, this.s);
+            }
+            this.vSaveThis();
+            this.vLoadView();
+            this.vShowPoemRhymes(str);
+        }
     }
 }

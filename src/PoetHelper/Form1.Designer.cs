@@ -241,6 +241,7 @@ namespace PoetHelper
             this.bSearchRh.TabIndex = 3;
             this.bSearchRh.Text = "Найти рифмы";
             this.bSearchRh.UseVisualStyleBackColor = false;
+            this.bSearchRh.Click += new System.EventHandler(this.bSearchRh_Click);
             // 
             // lbRhSearch
             // 
@@ -282,6 +283,7 @@ namespace PoetHelper
             this.bAddRh.TabIndex = 7;
             this.bAddRh.Text = "Добавить рифму";
             this.bAddRh.UseVisualStyleBackColor = false;
+            this.bAddRh.Click += new System.EventHandler(this.bAddRh_Click);
             // 
             // bDelRh
             // 
@@ -291,6 +293,7 @@ namespace PoetHelper
             this.bDelRh.TabIndex = 8;
             this.bDelRh.Text = "Удалить отмеченные рифмы";
             this.bDelRh.UseVisualStyleBackColor = false;
+            this.bDelRh.Click += new System.EventHandler(this.bDelRh_Click);
             // 
             // bLoad
             // 
@@ -300,6 +303,7 @@ namespace PoetHelper
             this.bLoad.TabIndex = 9;
             this.bLoad.Text = "Загрузить произведение";
             this.bLoad.UseVisualStyleBackColor = false;
+            this.bLoad.Click += new System.EventHandler(this.bLoad_Click);
             // 
             // bSave
             // 
@@ -309,6 +313,7 @@ namespace PoetHelper
             this.bSave.TabIndex = 10;
             this.bSave.Text = "Сохранить произведение";
             this.bSave.UseVisualStyleBackColor = false;
+            this.bSave.Click += new System.EventHandler(this.bSave_Click);
             // 
             // bClear
             // 
@@ -318,6 +323,7 @@ namespace PoetHelper
             this.bClear.TabIndex = 11;
             this.bClear.Text = "Очистить";
             this.bClear.UseVisualStyleBackColor = false;
+            this.bClear.Click += new System.EventHandler(this.bClear_Click);
             // 
             // tabPage2
             // 

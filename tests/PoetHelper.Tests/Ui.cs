@@ -139,6 +139,25 @@ namespace PoetHelper.Tests
             return form;
         }
 
+        // Starts the main window as after a session that ended with this working dictionary.
+        public static Form1 StartWith(string dictionary)
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(RegistryBackup.Key, false);
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(RegistryBackup.Key))
+            {
+                key.SetValue("sWorkDict", dictionary);
+            }
+            return Start(false);
+        }
+
+        public static object Setting(string name)
+        {
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(RegistryBackup.Key))
+            {
+                return key.GetValue(name);
+            }
+        }
+
         public static void Pump(int milliseconds = 300)
         {
             DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
@@ -179,14 +198,28 @@ namespace PoetHelper.Tests
             Pump(100);
         }
 
-        // Types into a text control as the user does, raising its key events.
+        // Types into a text control as the user does: each key raises KeyPress, which may refuse
+        // it, and KeyUp. Xvfb has no window manager to give the form the keyboard.
         public static void Type(Form1 form, string field, string keys)
         {
-            Control control = Get<Control>(form, field);
+            TextBoxBase control = Get<TextBoxBase>(form, field);
             ShowPageOf(form, control);
-            control.Focus();
-            SendKeys.SendWait(keys);
-            Pump(200);
+            foreach (char key in keys)
+            {
+                KeyPressEventArgs press = new KeyPressEventArgs(key);
+                Raise(control, "OnKeyPress", press);
+                if (!press.Handled)
+                {
+                    control.AppendText(key.ToString());
+                }
+                Raise(control, "OnKeyUp", new KeyEventArgs(Keys.None));
+            }
+            Pump(100);
+        }
+
+        private static void Raise(Control control, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
         }
 
         public static void WriteDct(string path, params string[] wordsAndRhymes)

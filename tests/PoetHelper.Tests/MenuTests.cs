@@ -1,0 +1,36 @@
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace PoetHelper.Tests
+{
+    [Collection("Ui")]
+    public class MenuTests
+    {
+        [Fact]
+        public void HelpFindsThePageBesideTheProgramOrSaysItIsMissing()
+        {
+            Ui.Run(() =>
+            {
+                Form1 form = Ui.Start();
+                ToolStripMenuItem helpMI = Ui.Get<ToolStripMenuItem>(form, "helpMI");
+                // The build copies poethelper.html beside the program, as beside these tests.
+                Ui.Set(form, "sCurDir", System.AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/'));
+                try
+                {
+                    helpMI.PerformClick();
+                }
+                catch (Win32Exception)
+                {
+                    // Mono 6.8 fails to hand a document to xdg-open (see README).
+                }
+                Assert.Empty(Ui.Shown);
+
+                Ui.Set(form, "sCurDir", Ui.NewFolder());
+                helpMI.PerformClick();
+                Assert.Equal(" Отсутствует файл poethelper.html в директории программы!!", Ui.Shown.Single());
+            });
+        }
+    }
+}

@@ -755,14 +755,19 @@ namespace PoetHelper
         }
 
         /// <summary>
-        /// Writes workDict to sWorkDict with BinaryFormatter. A dictionary of more than 500 entries
-        /// is not written at all, and exactly 500 is still saved. A null workDict does nothing.
+        /// Writes workDict to sWorkDict with BinaryFormatter. An unnamed dictionary goes through
+        /// vSaveDic(1), which asks for a file name. A dictionary of more than 500 entries is not
+        /// written at all, and exactly 500 is still saved. A null workDict does nothing.
         /// </summary>
         private void vSaveThis()
         {
             if (this.workDict != null)
             {
-                if (this.workDict.Count > 500)
+                if (this.sWorkDict == string.Empty)
+                {
+                    this.vSaveDic(1);
+                }
+                else if (this.workDict.Count > 500)
                 {
                     this.s = "В демоверсии в словарь, содержащий более 500 рифм не могут быть внесены изменения и сам словарь сохранен!";
                     MessageBox.Show(this.s, "Информация!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

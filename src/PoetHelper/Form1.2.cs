@@ -486,7 +486,8 @@ namespace PoetHelper
             this.sStringBuilder.Replace("\r", "\r\n");
             this.sStringBuilder.Replace("\r\r", "\r");
             this.sStringBuilder.Replace("\n\n", "\n");
-            var regex = new Regex(Environment.NewLine);
+            // строки разделены "\r\n" (выше) или "\n" (буфер обмена); Environment.NewLine под Mono - "\n"
+            var regex = new Regex("\r?\n");
             this.sS = regex.Split(this.sStringBuilder.ToString());
             for (var i = 0; i < this.sS.Length; i++)
             {

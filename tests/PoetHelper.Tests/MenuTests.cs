@@ -32,5 +32,37 @@ namespace PoetHelper.Tests
                 Assert.Equal(" Отсутствует файл poethelper.html в директории программы!!", Ui.Shown.Single());
             });
         }
+
+        [Fact]
+        public void ExitAsksFirst()
+        {
+            Ui.Run(() =>
+            {
+                Form1 form = Ui.Start();
+                ToolStripMenuItem exit = Ui.Get<ToolStripMenuItem>(form, "exitToolStripMenuItem");
+
+                Ui.Answer("No");
+                exit.PerformClick();
+                Assert.False(form.IsDisposed);
+
+                Ui.Answer("Yes");
+                exit.PerformClick();
+                Assert.True(form.IsDisposed);
+                Assert.Equal("Вы уверены, что хотите выйти из программы?", Ui.Shown[1]);
+            });
+        }
+
+        [Fact]
+        public void AboutShowsTheProgramsDialog()
+        {
+            Ui.Run(() =>
+            {
+                Form1 form = Ui.Start();
+
+                Ui.Get<ToolStripMenuItem>(form, "aboutMI").PerformClick();
+
+                Assert.Equal(new[] { "О программе PoetHelper" }, Ui.Shown);
+            });
+        }
     }
 }

@@ -222,6 +222,31 @@ namespace PoetHelper.Tests
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
         }
 
+        // Loads a text on the dictionary-forming page from a .txt file, as bAddDik does.
+        public static void LoadText(Form1 form, params string[] lines)
+        {
+            string path = Path.Combine(NewFolder(), "text.txt");
+            File.WriteAllLines(path, lines);
+            Answer(path);
+            Click(form, "bAddDik");
+        }
+
+        // A list's rows, their cells joined by "|".
+        public static string[] Rows(Form1 form, string listView)
+        {
+            List<string> rows = new List<string>();
+            foreach (ListViewItem item in Get<ListView>(form, listView).Items)
+            {
+                List<string> cells = new List<string>();
+                foreach (ListViewItem.ListViewSubItem cell in item.SubItems)
+                {
+                    cells.Add(cell.Text);
+                }
+                rows.Add(string.Join("|", cells));
+            }
+            return rows.ToArray();
+        }
+
         public static void WriteDct(string path, params string[] wordsAndRhymes)
         {
             Dictionary dictionary = new Dictionary();

@@ -8,13 +8,6 @@ namespace PoetHelper.Tests
     [Collection("Ui")]
     public class DictionaryFormingTests
     {
-        private static Form1 StartWithDictionary(out string path, params string[] wordsAndRhymes)
-        {
-            path = Path.Combine(Ui.NewFolder(), "work.dct");
-            Ui.WriteDct(path, wordsAndRhymes);
-            return Ui.StartWith(path);
-        }
-
         [Fact]
         public void CreatedDictionaryIsSavedWhereTheUserChooses()
         {
@@ -39,7 +32,7 @@ namespace PoetHelper.Tests
             Ui.Run(() =>
             {
                 string path;
-                Form1 form = StartWithDictionary(out path, Enumerable.Range(0, 500).SelectMany(i => new[] { "слово" + i, "@рифма@" }).ToArray());
+                Form1 form = Ui.StartWith(out path, Enumerable.Range(0, 500).SelectMany(i => new[] { "слово" + i, "@рифма@" }).ToArray());
                 string copy = Path.Combine(Path.GetDirectoryName(path), "copy.dct");
 
                 Ui.Answer(copy);
@@ -95,7 +88,7 @@ namespace PoetHelper.Tests
             Ui.Run(() =>
             {
                 string path;
-                Form1 form = StartWithDictionary(out path, "дом", "@ком@лом@");
+                Form1 form = Ui.StartWith(out path, "дом", "@ком@лом@");
                 string other = Path.Combine(Ui.NewFolder(), "other.dct");
                 Ui.WriteDct(other, "дом", "@лом@сом@", "кот", "@рот@");
 
@@ -115,7 +108,7 @@ namespace PoetHelper.Tests
             Ui.Run(() =>
             {
                 string path;
-                Form1 form = StartWithDictionary(out path, "дом", "@ком@");
+                Form1 form = Ui.StartWith(out path, "дом", "@ком@");
 
                 Ui.LoadText(form, "Я помню чудное мгновенье:", "Ах!", "В 1825 году, (осенью)");
 
@@ -131,7 +124,7 @@ namespace PoetHelper.Tests
             Ui.Run(() =>
             {
                 string path;
-                Form1 form = StartWithDictionary(out path, "дом", "@ком@");
+                Form1 form = Ui.StartWith(out path, "дом", "@ком@");
                 Clipboard.SetText("Передо мной явилась ты");
 
                 Ui.Click(form, "button1");
@@ -173,7 +166,7 @@ namespace PoetHelper.Tests
             Ui.Run(() =>
             {
                 string path;
-                Form1 form = StartWithDictionary(out path, "дом", "@ком@");
+                Form1 form = Ui.StartWith(out path, "дом", "@ком@");
                 Label labRhymes = Ui.Get<Label>(form, "labRhymes");
                 Ui.LoadText(form, Song);
 
@@ -198,7 +191,7 @@ namespace PoetHelper.Tests
             Ui.Run(() =>
             {
                 string path;
-                Form1 form = StartWithDictionary(out path, "дом", "@ком@");
+                Form1 form = Ui.StartWith(out path, "дом", "@ком@");
                 Ui.Get<CheckBox>(form, "cbMirror").Checked = true;
                 Ui.LoadText(form, "look at the moon", "under the tree", "abcde fghi", "we leave soon", "blue is the sky");
 
@@ -217,7 +210,7 @@ namespace PoetHelper.Tests
             Ui.Run(() =>
             {
                 string path;
-                Form1 form = StartWithDictionary(out path, "дом", "@ком@");
+                Form1 form = Ui.StartWith(out path, "дом", "@ком@");
                 Ui.LoadText(form, "look at the moon", "we leave soon");
                 Ui.Click(form, "bgetRhume");
                 ListView lvRhyme = Ui.Get<ListView>(form, "lvRhyme");
@@ -235,7 +228,7 @@ namespace PoetHelper.Tests
             Ui.Run(() =>
             {
                 string path;
-                Form1 form = StartWithDictionary(out path, "moon", "@spoon@");
+                Form1 form = Ui.StartWith(out path, "moon", "@spoon@");
                 Ui.LoadText(form, "look at the moon", "we leave soon");
                 Ui.Click(form, "bgetRhume");
 

@@ -29,12 +29,7 @@ namespace PoetHelper.Tests
             });
         }
 
-        private static Form1 StartWithWords(out string path)
-        {
-            path = Path.Combine(Ui.NewFolder(), "words.dct");
-            Ui.WriteDct(path, "ли", "@пли@", "лиса", "@краса@", "лист", "@свист@", "лес", "@вес@");
-            return Ui.StartWith(path);
-        }
+        private static readonly string[] Words = { "ли", "@пли@", "лиса", "@краса@", "лист", "@свист@", "лес", "@вес@" };
 
         [Fact]
         public void ChosenRowFillsTheWordAndItsRhymes()
@@ -42,7 +37,7 @@ namespace PoetHelper.Tests
             Ui.Run(() =>
             {
                 string path;
-                Form1 form = StartWithWords(out path);
+                Form1 form = Ui.StartWith(out path, Words);
                 ListView lvDic = Ui.Get<ListView>(form, "lvDic");
                 Assert.Contains("лиса|краса", Ui.Rows(form, "lvDic"));
 
@@ -60,7 +55,7 @@ namespace PoetHelper.Tests
             Ui.Run(() =>
             {
                 string path;
-                Form1 form = StartWithWords(out path);
+                Form1 form = Ui.StartWith(out path, Words);
                 ListView lvSearch = Ui.Get<ListView>(form, "lvSearch");
 
                 Ui.Type(form, "rtbWord", "Л");
@@ -83,7 +78,7 @@ namespace PoetHelper.Tests
             Ui.Run(() =>
             {
                 string path;
-                Form1 form = StartWithWords(out path);
+                Form1 form = Ui.StartWith(out path, Words);
                 RichTextBox rtbWord = Ui.Get<RichTextBox>(form, "rtbWord");
                 RichTextBox rtbRhyme = Ui.Get<RichTextBox>(form, "rtbRhyme");
                 Ui.Click(form, "bInsertRhyme");
@@ -110,7 +105,7 @@ namespace PoetHelper.Tests
             Ui.Run(() =>
             {
                 string path;
-                Form1 form = StartWithWords(out path);
+                Form1 form = Ui.StartWith(out path, Words);
                 Ui.Click(form, "bDelRhymeFromDic");
                 Assert.Equal(" В панели отображения словаря нет строк помеченных галочкой для удаления??", Ui.Shown.Single());
 

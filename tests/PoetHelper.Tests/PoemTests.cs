@@ -8,12 +8,7 @@ namespace PoetHelper.Tests
     [Collection("Ui")]
     public class PoemTests
     {
-        private static Form1 StartWithRhymes(out string dictionary)
-        {
-            dictionary = Path.Combine(Ui.NewFolder(), "rhymes.dct");
-            Ui.WriteDct(dictionary, "луна", "@струна@волна@весна@");
-            return Ui.StartWith(dictionary);
-        }
+        private static readonly string[] Luna = { "луна", "@струна@волна@весна@" };
 
         private static string[] Rhymes(Form1 form)
         {
@@ -85,7 +80,7 @@ namespace PoetHelper.Tests
             Ui.Run(() =>
             {
                 string dictionary;
-                Form1 form = StartWithRhymes(out dictionary);
+                Form1 form = Ui.StartWith(out dictionary, Luna);
                 string poem = Path.Combine(Ui.NewFolder(), "poem.txt");
                 File.WriteAllText(poem, "Светит луна\nЗвенит струна\n");
 
@@ -103,7 +98,7 @@ namespace PoetHelper.Tests
             Ui.Run(() =>
             {
                 string dictionary;
-                Form1 form = StartWithRhymes(out dictionary);
+                Form1 form = Ui.StartWith(out dictionary, Luna);
                 Label lbRhSearch = Ui.Get<Label>(form, "lbRhSearch");
 
                 Ui.Click(form, "bSearchRh");
@@ -127,7 +122,7 @@ namespace PoetHelper.Tests
             Ui.Run(() =>
             {
                 string dictionary;
-                Form1 form = StartWithRhymes(out dictionary);
+                Form1 form = Ui.StartWith(out dictionary, Luna);
                 Ui.Get<TextBox>(form, "tbWord").Text = "луна";
                 Ui.Get<TextBox>(form, "tbAddRh").Text = "Страна";
 
@@ -151,7 +146,7 @@ namespace PoetHelper.Tests
             Ui.Run(() =>
             {
                 string dictionary;
-                Form1 form = StartWithRhymes(out dictionary);
+                Form1 form = Ui.StartWith(out dictionary, Luna);
                 Ui.Get<TextBox>(form, "tbWord").Text = "луна";
                 Ui.Click(form, "bDelRh");
                 Assert.Equal(" В списке рифм нет строк помеченных галочкой для удаления??", Ui.Shown.Last());

@@ -150,6 +150,14 @@ namespace PoetHelper.Tests
             return Start(false);
         }
 
+        // Starts the main window on a new dictionary file holding these words and rhymes.
+        public static Form1 StartWith(out string dictionary, params string[] wordsAndRhymes)
+        {
+            dictionary = Path.Combine(NewFolder(), "work.dct");
+            WriteDct(dictionary, wordsAndRhymes);
+            return StartWith(dictionary);
+        }
+
         public static object Setting(string name)
         {
             using (RegistryKey key = Registry.CurrentUser.OpenSubKey(RegistryBackup.Key))

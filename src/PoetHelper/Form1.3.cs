@@ -1178,10 +1178,9 @@ namespace PoetHelper
                         this.rtbRhyme.Text = str;
                         if (this.lvDic.CheckedItems.Count > 0)
                         {
-                            int num2;
-                            for (num2 = 0; num2 < this.lvDic.CheckedItems.Count; num2++)
+                            while (this.lvDic.CheckedItems.Count > 0)
                             {
-                                this.lvDic.CheckedItems[num2].Checked = false;
+                                this.lvDic.CheckedItems[0].Checked = false;
                             }
                         }
                         if (this.lvDic.Items.Count > 0)

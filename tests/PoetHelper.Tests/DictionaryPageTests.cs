@@ -65,10 +65,13 @@ namespace PoetHelper.Tests
                 Assert.Equal("пли", Ui.Get<RichTextBox>(form, "rtbRhyme").Text);
                 Assert.Equal(new[] { "лиса", "лист" }, Ui.Rows(form, "lvSearch").OrderBy(w => w));
 
+                ListView lvDic = Ui.Get<ListView>(form, "lvDic");
+                lvDic.FindItemWithText("лес").Checked = true;
+                lvDic.FindItemWithText("лист").Checked = true;
                 lvSearch.FindItemWithText("лиса").Selected = true;
                 Assert.Equal("лиса", Ui.Get<RichTextBox>(form, "rtbWord").Text);
                 Assert.Equal("краса", Ui.Get<RichTextBox>(form, "rtbRhyme").Text);
-                Assert.Equal("лиса", Ui.Get<ListView>(form, "lvDic").CheckedItems.Cast<ListViewItem>().Single().Text);
+                Assert.Equal("лиса", lvDic.CheckedItems.Cast<ListViewItem>().Single().Text);
             });
         }
 

@@ -91,6 +91,7 @@ namespace PoetHelper
             if (index != -1)
             {
                 this.cbDicts.SelectedIndex = index;
+                this.viHideIndecs = index;
             }
 
             this.slb.Text = "Загружен рабочий словарь: " + this.sWorkDict + " объемом " + this.workDict.Count.ToString(CultureInfo.InvariantCulture) + " записей";

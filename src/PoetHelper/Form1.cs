@@ -672,6 +672,7 @@ namespace PoetHelper
                         if (indSet != -1)
                         {
                             cbDicts.SelectedIndex = indSet;
+                            viHideIndecs = indSet;
                         }
                         if (fBlockStart)
                         {

@@ -64,6 +64,9 @@ namespace PoetHelper.Tests
                 Ui.WriteDct(other, "кот", "@рот@");
                 Form1 form = Ui.StartWith(Path.Combine(folder, "work.dct"));
                 ComboBox cbDicts = Ui.Get<ComboBox>(form, "cbDicts");
+                string copy = Path.Combine(folder, "copy.dct");
+                Ui.Answer(copy);
+                Ui.Click(form, "bSaveDic");
                 Ui.Get<RichTextBox>(form, "rtbWord").Text = "дом";
                 Ui.Get<RichTextBox>(form, "rtbRhyme").Text = "ком";
                 Ui.Answer("No");
@@ -72,13 +75,22 @@ namespace PoetHelper.Tests
                 Ui.Answer("No");
                 cbDicts.SelectedItem = "other.dct";
                 Ui.Pump();
-                Assert.Equal("work.dct", cbDicts.Text);
+                Assert.Equal("copy.dct", cbDicts.Text);
+                Assert.Equal("Загружен рабочий словарь: " + copy + " объемом 1 записей", Ui.Get<ToolStripStatusLabel>(form, "slb").Text);
                 Assert.Equal(new[] { "дом|ком" }, Ui.Rows(form, "lvDic"));
 
                 Ui.Answer("Yes", "OK");
                 cbDicts.SelectedItem = "other.dct";
                 Assert.Equal(new[] { "кот|рот" }, Ui.Rows(form, "lvDic"));
                 Assert.Equal(other, Ui.Setting("sWorkDict"));
+
+                Ui.Get<RichTextBox>(form, "rtbWord").Text = "кот";
+                Ui.Get<RichTextBox>(form, "rtbRhyme").Text = "рот";
+                Ui.Answer("No", "No");
+                Ui.Click(form, "bChange");
+                cbDicts.SelectedItem = "work.dct";
+                Ui.Pump();
+                Assert.Equal("other.dct", cbDicts.Text);
             });
         }
 

@@ -582,6 +582,7 @@ namespace PoetHelper
             // создать словарь
             fChangeDic = false;
             workDict = new Dictionary();
+            sWorkDict = string.Empty;
             cbDicts.Items.Clear();
             vClear();
             cbDicts.Text = "Словарь не сохранен в рабочую директорию";

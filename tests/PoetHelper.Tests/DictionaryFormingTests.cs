@@ -9,12 +9,24 @@ namespace PoetHelper.Tests
     public class DictionaryFormingTests
     {
         [Fact]
-        public void CreatedDictionaryIsSavedWhereTheUserChooses()
+        public void CreatedDictionaryIsSavedWhereTheUserChoosesOrStaysUnnamed()
         {
             Ui.Run(() =>
             {
-                string path = Path.Combine(Ui.NewFolder(), "new.dct");
-                Form1 form = Ui.Start();
+                string old;
+                Form1 form = Ui.StartWith(out old, "кот", "@рот@");
+                string path = Path.Combine(Path.GetDirectoryName(old), "new.dct");
+
+                // A cancelled save leaves the new dictionary unnamed, so an inserted word asks
+                // where to go and the old dictionary's file stays as it was.
+                Ui.Answer("Yes", null);
+                Ui.Click(form, "bCreate");
+                Ui.Get<RichTextBox>(form, "rtbWord").Text = "дом";
+                Ui.Get<RichTextBox>(form, "rtbRhyme").Text = "ком";
+                Ui.Answer((string)null);
+                Ui.Click(form, "bInsertRhyme");
+                Assert.Equal("dialog", Ui.Shown.Last());
+                Assert.Equal(1, Ui.ReadDct(old).Count);
 
                 Ui.Answer("Yes", path, "OK");
                 Ui.Click(form, "bCreate");

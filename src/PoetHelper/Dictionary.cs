@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Runtime.Serialization;
 
 namespace PoetHelper
 {
@@ -34,6 +35,24 @@ namespace PoetHelper
         public string Translate(string sWord)
         {
             return hashTable[sWord] as string;
+        }
+    }
+
+    // при чтении файла .dct допускает только типы словаря; любой другой тип в файле
+    // дает SerializationException, как поврежденный файл
+    public class DictionaryBinder : SerializationBinder
+    {
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            if (typeName == typeof(Dictionary).FullName)
+            {
+                return typeof(Dictionary);
+            }
+            if (typeName == typeof(Hashtable).FullName)
+            {
+                return typeof(Hashtable);
+            }
+            throw new SerializationException("Недопустимый тип в файле словаря: " + typeName);
         }
     }
 }

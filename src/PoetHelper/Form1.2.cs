@@ -29,6 +29,7 @@ namespace PoetHelper
 
                 fStream = new FileStream(sFileName, FileMode.Open, FileAccess.Read);
                 backup = new BinaryFormatter();
+                backup.Binder = new DictionaryBinder();
                 this.workDict = backup.Deserialize(fStream) as Dictionary;
                 this.sDirSave = Path.GetDirectoryName(sFileName);
             }
@@ -53,7 +54,7 @@ namespace PoetHelper
                 }
             }
 
-            if (fe)
+            if (fe || this.workDict == null)
             {
                 sText = "Не удалось загрузить словарь - " + sFileName + "!\n";
                 sText += "Возможно файл словаря поврежден или создан в другой версии программы!!!!";
@@ -311,6 +312,8 @@ namespace PoetHelper
             }
         }
 
+        // завершаются только скрытые экземпляры Word (без окна), какие запускает программа;
+        // Word пользователя с открытыми документами не трогается
         private void vKillWord()
         {
             Process[] localById =
@@ -319,7 +322,10 @@ namespace PoetHelper
             {
                 for (var i = 0; i < localById.Length; i++)
                 {
-                    localById[i].Kill();
+                    if (localById[i].MainWindowHandle == IntPtr.Zero)
+                    {
+                        localById[i].Kill();
+                    }
                 }
 
                 return;
@@ -334,7 +340,10 @@ namespace PoetHelper
 
             for (var j = 0; j < localById.Length; j++)
             {
-                localById[j].Kill();
+                if (localById[j].MainWindowHandle == IntPtr.Zero)
+                {
+                    localById[j].Kill();
+                }
             }
         }
 
@@ -589,6 +598,7 @@ namespace PoetHelper
             }
             catch (Exception)
             {
+                MessageBox.Show(" Ошибка при чтении текста из буфера обмена!!", "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 

@@ -778,20 +778,25 @@ namespace PoetHelper
                     bool flag = false;
                     // File.Create truncates an existing file before serializing starts, so a
                     // failed Serialize can leave the old dictionary file empty or partly written.
-                    using (FileStream stream = File.Create(this.sWorkDict))
+                    FileStream stream = null;
                     {
                         BinaryFormatter formatter = new BinaryFormatter();
                         try
                         {
+                            stream = File.Create(this.sWorkDict);
                             formatter.Serialize(stream, this.workDict);
                         }
                         catch (SerializationException)
                         {
-                            // Only serialization and I/O errors are caught and reported. Any other
-                            // exception leaves this method.
+                            // Only serialization, I/O and access errors are caught and reported.
+                            // Any other exception leaves this method.
                             flag = true;
                         }
                         catch (IOException)
+                        {
+                            flag = true;
+                        }
+                        catch (UnauthorizedAccessException)
                         {
                             flag = true;
                         }
@@ -817,10 +822,9 @@ namespace PoetHelper
 
                             this.s = "Словарь " + this.sWorkDict + " сохранен!";
                             MessageBox.Show(this.s, "Информация!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            // Only a successful write clears fChangeDic.
+                            this.fChangeDic = false;
                         }
-                        // fChangeDic is cleared after a failed write as well as after a successful
-                        // one.
-                        this.fChangeDic = false;
                     }
                 }
             }
@@ -933,7 +937,7 @@ namespace PoetHelper
             {
                 MessageBox.Show(" Отсутствует текст рифм к слову!!", "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
-            else if (this.workDict.Contains(str))
+            else if (this.workDict != null && this.workDict.Contains(str))
             {
                 this.workDict.HashTable.Remove(str);
                 this.s = this.rtbRhyme.Text;

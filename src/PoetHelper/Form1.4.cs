@@ -41,6 +41,7 @@ namespace PoetHelper
                     {
                         stream = new FileStream(this.openFileDialog1.FileName, FileMode.Open, FileAccess.Read);
                         binaryFormatter = new BinaryFormatter();
+                        binaryFormatter.Binder = new DictionaryBinder();
                         dictionary = binaryFormatter.Deserialize(stream) as PoetHelper.Dictionary;
                     }
                     catch (System.Runtime.Serialization.SerializationException)
@@ -146,7 +147,25 @@ namespace PoetHelper
             {
                 return;
             }
-            File.WriteAllLines(this.saveFileDialog1.FileName, this.rtbPoet.Lines, System.Text.Encoding.Default);
+            bool fError = false;
+            try
+            {
+                File.WriteAllLines(this.saveFileDialog1.FileName, this.rtbPoet.Lines, System.Text.Encoding.Default);
+            }
+            catch (IOException)
+            {
+                fError = true;
+            }
+            catch (UnauthorizedAccessException)
+            {
+                fError = true;
+            }
+            if (fError)
+            {
+                this.s = "Ошибка сохранения произведения в файл " + this.saveFileDialog1.FileName;
+                MessageBox.Show(this.s, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
             this.sDirSavePoema = Path.GetDirectoryName(this.saveFileDialog1.FileName);
             this.iRegistry(5);
             this.fChangePoem = false;

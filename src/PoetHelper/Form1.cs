@@ -226,7 +226,7 @@ namespace PoetHelper
                                         break;
                                     }
                                     fFont10 = fFont10.Substring(fFont10.IndexOf(":") + 1, fFont10.Length - fFont10.IndexOf(":") - 1);
-                                    Regex re1 = new Regex(",");
+                                    Regex re1 = new Regex(", ");
                                     string[] arrIm1 = re1.Split(fFont10);
                                     if (arrIm1.Length < 1)
                                     {
@@ -290,7 +290,7 @@ namespace PoetHelper
                                         break;
                                     }
                                     fFont20 = fFont20.Substring(fFont20.IndexOf(":") + 1, fFont20.Length - fFont20.IndexOf(":") - 1);
-                                    Regex re2 = new Regex(",");
+                                    Regex re2 = new Regex(", ");
                                     string[] arrIm2 = re2.Split(fFont20);
                                     if (arrIm2.Length < 1)
                                     {
@@ -354,7 +354,7 @@ namespace PoetHelper
                                         break;
                                     }
                                     fFont30 = fFont30.Substring(fFont30.IndexOf(":") + 1, fFont30.Length - fFont30.IndexOf(":") - 1);
-                                    Regex re3 = new Regex(",");
+                                    Regex re3 = new Regex(", ");
                                     string[] arrIm3 = re3.Split(fFont30);
                                     if (arrIm3.Length < 1)
                                     {
@@ -558,6 +558,8 @@ namespace PoetHelper
             FontStyle style = FontStyle.Bold | FontStyle.Italic;
             System.Drawing.Font font = new System.Drawing.Font("Arial", 10, style);
             e.Graphics.DrawString(tabControl.TabPages[e.Index].Text, font, Brushes.White, e.Bounds, format);
+            font.Dispose();
+            format.Dispose();
         }
         private void bCreate_Click(object sender, EventArgs e)
         {
@@ -600,6 +602,11 @@ namespace PoetHelper
             }
             // инициировать процедуру сохранения словаря
             vSaveDic(0);
+            // словарь, который не удалось сохранить, удален в vSaveDic
+            if (workDict == null)
+            {
+                return;
+            }
             // сообщить о создании словаря
             slb.Text = "Создан словарь " + sWorkDict + " объемом " + workDict.Count.ToString() + " записей";
         }
@@ -632,10 +639,11 @@ namespace PoetHelper
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 sWorkDict = saveFileDialog1.FileName;
-                using (FileStream fs = File.Create(sWorkDict))
+                FileStream fs = null;
                 {
                     try
                     {
+                        fs = File.Create(sWorkDict);
                         // сформировать имя файла
                         sWorkDict = saveFileDialog1.FileName;
                         sDirSave = Path.GetDirectoryName(saveFileDialog1.FileName);
@@ -685,6 +693,10 @@ namespace PoetHelper
                         fError = true;
                     }
                     catch (IOException)
+                    {
+                        fError = true;
+                    }
+                    catch (UnauthorizedAccessException)
                     {
                         fError = true;
                     }

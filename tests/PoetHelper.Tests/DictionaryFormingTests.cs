@@ -35,6 +35,13 @@ namespace PoetHelper.Tests
                 Assert.Equal(path, Ui.Setting("sWorkDict"));
                 Assert.Equal("new.dct", Ui.Get<ComboBox>(form, "cbDicts").Text);
                 Assert.Equal("Словарь " + path + " сохранен и установлен в качестве рабочено словаря программы!", Ui.Shown.Last());
+
+                // A file that can't be written gives the code's message and leaves no dictionary.
+                string lost = Path.Combine(Path.GetDirectoryName(old), "gone", "new.dct");
+                Ui.Answer("Yes", lost, "OK");
+                Ui.Click(form, "bCreate");
+                Assert.Equal("Ошибка сохранения словаря в файл " + lost + "\nПопытка создания словаря неудачна!!!", Ui.Shown.Last());
+                Assert.Null(Ui.Get<Dictionary>(form, "workDict"));
             });
         }
 
@@ -123,6 +130,15 @@ namespace PoetHelper.Tests
                 Assert.Equal("@ком@лом@сом@", saved.Translate("дом"));
                 Assert.Equal("@рот@", saved.Translate("кот"));
                 Assert.Equal(2, Ui.Rows(form, "lvDic").Length);
+
+                // A file that holds a type other than the dictionary's is refused before that
+                // type is made, and nothing is merged.
+                Foreign.WriteDct(other);
+                Ui.Answer(other, "OK");
+                Ui.Click(form, "bAddDct");
+                Assert.StartsWith("Не удалось загрузить словарь - " + other, Ui.Shown.Last());
+                Assert.Equal(0, Foreign.Made);
+                Assert.Equal(2, Ui.ReadDct(path).Count);
             });
         }
 

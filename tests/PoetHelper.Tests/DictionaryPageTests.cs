@@ -15,6 +15,11 @@ namespace PoetHelper.Tests
             {
                 string path = Path.Combine(Ui.NewFolder(), "new.dct");
                 Form1 form = Ui.Start();
+                Ui.Get<RichTextBox>(form, "rtbWord").Text = "дом";
+                Ui.Get<RichTextBox>(form, "rtbRhyme").Text = "ком";
+                Ui.Click(form, "bChange");
+                Assert.Equal(" Словарь не содержит рифм к слову дом!!", Ui.Shown.Last());
+
                 Ui.Answer("No");
                 Ui.Click(form, "bCreate");
                 Ui.Get<RichTextBox>(form, "rtbWord").Text = "дом";
@@ -118,6 +123,15 @@ namespace PoetHelper.Tests
 
                 Assert.False(Ui.ReadDct(path).Contains("лес"));
                 Assert.Equal(3, Ui.Rows(form, "lvDic").Length);
+
+                // A dictionary file that can't be written gives the code's message.
+                Ui.Get<ListView>(form, "lvDic").FindItemWithText("лиса").Checked = true;
+                using (new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                {
+                    Ui.Answer("Yes", "OK");
+                    Ui.Click(form, "bDelRhymeFromDic");
+                }
+                Assert.Equal("Ошибка сохранения словаря в файл " + path + "\nПопробуйте сохранить словарь по кнопке!", Ui.Shown.Last());
             });
         }
     }

@@ -26,6 +26,14 @@ namespace PoetHelper.Tests
                 Ui.Type(form, "rtbPoet", "moon june");
                 Assert.True(Ui.Get<bool>(form, "fChangePoem"));
 
+                // A file that can't be written gives a message and leaves the poem unsaved.
+                string lost = Path.Combine(folder, "gone", "poem.txt");
+                Ui.Answer(lost, "OK");
+                Ui.Click(form, "bSave");
+                Assert.Equal("Ошибка сохранения произведения в файл " + lost, Ui.Shown.Last());
+                Assert.True(Ui.Get<bool>(form, "fChangePoem"));
+                Ui.Shown.Clear();
+
                 Ui.Answer(poem);
                 Ui.Click(form, "bSave");
 

@@ -1,6 +1,9 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -65,6 +68,15 @@ namespace PoetHelper.Tests
                 Assert.Equal("Не удалось загрузить словарь - " + path + "!\nВозможно файл словаря поврежден или создан в другой версии программы!!!!", Ui.Shown[1]);
                 Assert.Null(Ui.Get<Dictionary>(form, "workDict"));
                 Assert.Equal("", Ui.Setting("sWorkDict"));
+
+                // A file that holds a type other than the dictionary's is refused before that
+                // type is made.
+                Foreign.WriteDct(path);
+                Ui.Answer(path);
+                Ui.Click(form, "bLoadDic");
+                Assert.Contains("Не удалось загрузить словарь - " + path + "!\nВозможно файл словаря поврежден или создан в другой версии программы!!!!", Ui.Shown.Skip(2));
+                Assert.Equal(0, Foreign.Made);
+                Assert.Null(Ui.Get<Dictionary>(form, "workDict"));
             });
         }
 
@@ -98,6 +110,29 @@ namespace PoetHelper.Tests
                 Assert.Equal(14f, font.Size);
                 Assert.Equal(FontStyle.Italic, font.Style);
             });
+        }
+    }
+
+    // A type that no dictionary file holds; it counts how often a file brings it to life.
+    [Serializable]
+    public class Foreign
+    {
+        public static int Made;
+
+        [OnDeserialized]
+        private void Count(StreamingContext context)
+        {
+            Made++;
+        }
+
+        public static void WriteDct(string path)
+        {
+            Dictionary dictionary = new Dictionary();
+            dictionary.HashTable["кот"] = new Foreign();
+            using (FileStream stream = File.Create(path))
+            {
+                new BinaryFormatter().Serialize(stream, dictionary);
+            }
         }
     }
 }

@@ -779,52 +779,50 @@ namespace PoetHelper
                     // File.Create truncates an existing file before serializing starts, so a
                     // failed Serialize can leave the old dictionary file empty or partly written.
                     FileStream stream = null;
+                    BinaryFormatter formatter = new BinaryFormatter();
+                    try
                     {
-                        BinaryFormatter formatter = new BinaryFormatter();
-                        try
+                        stream = File.Create(this.sWorkDict);
+                        formatter.Serialize(stream, this.workDict);
+                    }
+                    catch (SerializationException)
+                    {
+                        // Only serialization, I/O and access errors are caught and reported.
+                        // Any other exception leaves this method.
+                        flag = true;
+                    }
+                    catch (IOException)
+                    {
+                        flag = true;
+                    }
+                    catch (UnauthorizedAccessException)
+                    {
+                        flag = true;
+                    }
+                    finally
+                    {
+                        if (stream != null)
                         {
-                            stream = File.Create(this.sWorkDict);
-                            formatter.Serialize(stream, this.workDict);
+                            stream.Close();
                         }
-                        catch (SerializationException)
+                        if (formatter != null)
                         {
-                            // Only serialization, I/O and access errors are caught and reported.
-                            // Any other exception leaves this method.
-                            flag = true;
+                            formatter = null;
                         }
-                        catch (IOException)
-                        {
-                            flag = true;
-                        }
-                        catch (UnauthorizedAccessException)
-                        {
-                            flag = true;
-                        }
-                        finally
-                        {
-                            if (stream != null)
-                            {
-                                stream.Close();
-                            }
-                            if (formatter != null)
-                            {
-                                formatter = null;
-                            }
-                        }
-                        if (flag)
-                        {
+                    }
+                    if (flag)
+                    {
 
-                            this.s = "Ошибка сохранения словаря в файл " + this.sWorkDict + "\nПопробуйте сохранить словарь по кнопке!";
-                            MessageBox.Show(this.s, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                        }
-                        else
-                        {
+                        this.s = "Ошибка сохранения словаря в файл " + this.sWorkDict + "\nПопробуйте сохранить словарь по кнопке!";
+                        MessageBox.Show(this.s, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    }
+                    else
+                    {
 
-                            this.s = "Словарь " + this.sWorkDict + " сохранен!";
-                            MessageBox.Show(this.s, "Информация!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                            // Only a successful write clears fChangeDic.
-                            this.fChangeDic = false;
-                        }
+                        this.s = "Словарь " + this.sWorkDict + " сохранен!";
+                        MessageBox.Show(this.s, "Информация!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        // Only a successful write clears fChangeDic.
+                        this.fChangeDic = false;
                     }
                 }
             }

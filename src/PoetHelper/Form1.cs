@@ -640,113 +640,111 @@ namespace PoetHelper
             {
                 sWorkDict = saveFileDialog1.FileName;
                 FileStream fs = null;
+                try
                 {
-                    try
+                    fs = File.Create(sWorkDict);
+                    // сформировать имя файла
+                    sWorkDict = saveFileDialog1.FileName;
+                    sDirSave = Path.GetDirectoryName(saveFileDialog1.FileName);
+                    // сохранить dct - словарь
+                    formatter = new BinaryFormatter();
+                    formatter.Serialize(fs, workDict);
+                    // запсь в регистр
+                    iRegistry(2);
+                    // обработать неожиданный перезапуск
+                    bool fBlockStart = false;
+                    if (!fBlock)
                     {
-                        fs = File.Create(sWorkDict);
-                        // сформировать имя файла
-                        sWorkDict = saveFileDialog1.FileName;
-                        sDirSave = Path.GetDirectoryName(saveFileDialog1.FileName);
-                        // сохранить dct - словарь
-                        formatter = new BinaryFormatter();
-                        formatter.Serialize(fs, workDict);
-                        // запсь в регистр
-                        iRegistry(2);
-                        // обработать неожиданный перезапуск
-                        bool fBlockStart = false;
-                        if (!fBlock)
+                        fBlockStart = true;
+                        fBlock = true;
+                    }
+                    // заполнить новым содержимым
+                    string[] AllFile = Directory.GetFiles(sDirSave, "*.dct");
+                    cbDicts.Items.Clear();
+                    lbFiles = new ListBox();
+                    lbFiles.Items.Clear();
+                    int indSet = -1;
+                    for (int ii = 0; ii < AllFile.Length; ii++)
+                    {
+                        s = AllFile[ii];
+                        if (!string.IsNullOrEmpty(s))
                         {
-                            fBlockStart = true;
-                            fBlock = true;
-                        }
-                        // заполнить новым содержимым
-                        string[] AllFile = Directory.GetFiles(sDirSave, "*.dct");
-                        cbDicts.Items.Clear();
-                        lbFiles = new ListBox();
-                        lbFiles.Items.Clear();
-                        int indSet = -1;
-                        for (int ii = 0; ii < AllFile.Length; ii++)
-                        {
-                            s = AllFile[ii];
-                            if (!string.IsNullOrEmpty(s))
+                            if (s.ToUpper() == sWorkDict.ToUpper())
                             {
-                                if (s.ToUpper() == sWorkDict.ToUpper())
-                                {
-                                    indSet = ii;
-                                }
-                                cbDicts.Items.Add(Path.GetFileName(s));
-                                lbFiles.Items.Add(s);
+                                indSet = ii;
                             }
-                        }
-                        if (indSet != -1)
-                        {
-                            cbDicts.SelectedIndex = indSet;
-                            viHideIndecs = indSet;
-                        }
-                        if (fBlockStart)
-                        {
-                            fBlock = false;
+                            cbDicts.Items.Add(Path.GetFileName(s));
+                            lbFiles.Items.Add(s);
                         }
                     }
-                    catch (System.Runtime.Serialization.SerializationException)
+                    if (indSet != -1)
                     {
-                        fError = true;
+                        cbDicts.SelectedIndex = indSet;
+                        viHideIndecs = indSet;
                     }
-                    catch (IOException)
+                    if (fBlockStart)
                     {
-                        fError = true;
+                        fBlock = false;
                     }
-                    catch (UnauthorizedAccessException)
+                }
+                catch (System.Runtime.Serialization.SerializationException)
+                {
+                    fError = true;
+                }
+                catch (IOException)
+                {
+                    fError = true;
+                }
+                catch (UnauthorizedAccessException)
+                {
+                    fError = true;
+                }
+                finally
+                {
+                    if (fs != null)
                     {
-                        fError = true;
+                        fs.Close();
                     }
-                    finally
+                    if (formatter != null)
                     {
-                        if (fs != null)
-                        {
-                            fs.Close();
-                        }
-                        if (formatter != null)
-                        {
-                            formatter = null;
-                        }
+                        formatter = null;
                     }
-                    if (fError)
+                }
+                if (fError)
+                {
+                    if (gde == 0)
                     {
-                        if (gde == 0)
-                        {
-                            s = "Ошибка сохранения словаря в файл " + sWorkDict + "\n";
-                            s += "Попытка создания словаря неудачна!!!";
-                            workDict = null;
-                            sWorkDict = string.Empty;
-                            cbDicts.Items.Clear();
-                            cbDicts.Text = "Словарь не установлен";
-                            iRegistry(2);
-                        }
-                        else
-                        {
-                            s = "Ошибка сохранения словаря в файл " + sWorkDict + "\n";
-                        }
-                        MessageBox.Show(s, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        fChangeDic = false;
-                        return;
+                        s = "Ошибка сохранения словаря в файл " + sWorkDict + "\n";
+                        s += "Попытка создания словаря неудачна!!!";
+                        workDict = null;
+                        sWorkDict = string.Empty;
+                        cbDicts.Items.Clear();
+                        cbDicts.Text = "Словарь не установлен";
+                        iRegistry(2);
                     }
                     else
                     {
-                        if (gde == 0)
-                        {
-                            s = "Словарь " + sWorkDict + " сохранен и установлен в качестве рабочено словаря программы!";
-                            MessageBox.Show(s, "Информация!", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                        }
-                        else
-                        {
-                            slb.Text = "Загружен рабочий словарь: " + sWorkDict + " объемом " + workDict.Count.ToString()
-                                + " записей";
-                        }
-                        iRegistry(2);
-                        fChangeDic = false;
-                        return;
+                        s = "Ошибка сохранения словаря в файл " + sWorkDict + "\n";
                     }
+                    MessageBox.Show(s, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    fChangeDic = false;
+                    return;
+                }
+                else
+                {
+                    if (gde == 0)
+                    {
+                        s = "Словарь " + sWorkDict + " сохранен и установлен в качестве рабочено словаря программы!";
+                        MessageBox.Show(s, "Информация!", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    }
+                    else
+                    {
+                        slb.Text = "Загружен рабочий словарь: " + sWorkDict + " объемом " + workDict.Count.ToString()
+                            + " записей";
+                    }
+                    iRegistry(2);
+                    fChangeDic = false;
+                    return;
                 }
             }
         }

@@ -17,9 +17,9 @@ namespace PoetHelper
         private int iDicLoad(string sFileName)
         {
             string sText = string.Empty;
-            BinaryFormatter backup = null;
+            BinaryFormatter formatter = null;
             FileStream fStream = null;
-            var fe = false;
+            var fError = false;
             try
             {
                 if (this.workDict == null)
@@ -28,18 +28,18 @@ namespace PoetHelper
                 }
 
                 fStream = new FileStream(sFileName, FileMode.Open, FileAccess.Read);
-                backup = new BinaryFormatter();
-                backup.Binder = new DictionaryBinder();
-                this.workDict = backup.Deserialize(fStream) as Dictionary;
+                formatter = new BinaryFormatter();
+                formatter.Binder = new DictionaryBinder();
+                this.workDict = formatter.Deserialize(fStream) as Dictionary;
                 this.sDirSave = Path.GetDirectoryName(sFileName);
             }
             catch (SerializationException)
             {
-                fe = true;
+                fError = true;
             }
             catch (IOException)
             {
-                fe = true;
+                fError = true;
             }
             finally
             {
@@ -48,13 +48,13 @@ namespace PoetHelper
                     fStream.Close();
                 }
 
-                if (backup != null)
+                if (formatter != null)
                 {
-                    backup = null;
+                    formatter = null;
                 }
             }
 
-            if (fe || this.workDict == null)
+            if (fError || this.workDict == null)
             {
                 sText = "Не удалось загрузить словарь - " + sFileName + "!\n";
                 sText += "Возможно файл словаря поврежден или создан в другой версии программы!!!!";
@@ -67,14 +67,14 @@ namespace PoetHelper
                 return 1;
             }
 
-            var sF = Directory.GetFiles(this.sDirSave, "*.dct");
+            var AllFile = Directory.GetFiles(this.sDirSave, "*.dct");
             this.cbDicts.Items.Clear();
             this.lbFiles = new ListBox();
             this.lbFiles.Items.Clear();
             int index = -1;
-            for (var i = 0; i < sF.Length; i++)
+            for (var i = 0; i < AllFile.Length; i++)
             {
-                sText = sF[i];
+                sText = AllFile[i];
                 if (string.IsNullOrEmpty(sText))
                 {
                     continue;
@@ -316,33 +316,33 @@ namespace PoetHelper
         // Word пользователя с открытыми документами не трогается
         private void vKillWord()
         {
-            Process[] localById =
+            Process[] procWord =
                 Process.GetProcessesByName("WINWORD");
-            if (localById.Length > 0)
+            if (procWord.Length > 0)
             {
-                for (var i = 0; i < localById.Length; i++)
+                for (var i = 0; i < procWord.Length; i++)
                 {
-                    if (localById[i].MainWindowHandle == IntPtr.Zero)
+                    if (procWord[i].MainWindowHandle == IntPtr.Zero)
                     {
-                        localById[i].Kill();
+                        procWord[i].Kill();
                     }
                 }
 
                 return;
             }
 
-            localById =
+            procWord =
                 Process.GetProcessesByName("WINWORD.EXE");
-            if (localById.Length <= 0)
+            if (procWord.Length <= 0)
             {
                 return;
             }
 
-            for (var j = 0; j < localById.Length; j++)
+            for (var j = 0; j < procWord.Length; j++)
             {
-                if (localById[j].MainWindowHandle == IntPtr.Zero)
+                if (procWord[j].MainWindowHandle == IntPtr.Zero)
                 {
-                    localById[j].Kill();
+                    procWord[j].Kill();
                 }
             }
         }
@@ -352,9 +352,9 @@ namespace PoetHelper
             this.vKillWord();
             try
             {
-                var Tuid = new Guid("000209FF-0000-0000-C000-000000000046");
+                var clsidWord = new Guid("000209FF-0000-0000-C000-000000000046");
                 this.wordapp =
-                    (Microsoft.Office.Interop.Word.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(Tuid));
+                    (Microsoft.Office.Interop.Word.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(clsidWord));
                 this.wordapp.Visible = false;
                 object fileName = sFile;
                 object confirmConversions = true;

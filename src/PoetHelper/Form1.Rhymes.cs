@@ -28,16 +28,16 @@ namespace PoetHelper
             }
             this.lvRhyme.Items.Clear();
             this.tbAddRh.Text = string.Empty;
-            // fWord means a stanza is being gathered in box. flag2 means a short or blank line has
-            // closed that stanza. num3 counts the stanza's lines at first, and is later reused as
-            // the suffix length of each pass.
+            // fWord means a stanza is being gathered in lbStanza. fStanzaEnd means a short or blank
+            // line has closed that stanza. num3 counts the stanza's lines at first, and is later
+            // reused as the suffix length of each pass.
             bool fWord = false;
-            bool flag2 = false;
+            bool fStanzaEnd = false;
             int num3 = 0;
-            ListBox box = null;
-            string[] textArray = null;
-            string[] textArray2 = null;
-            string[] textArray3 = null;
+            ListBox lbStanza = null;
+            string[] sWords = null;
+            string[] sLastWords = null;
+            string[] sLastWordsCopy = null;
             // The "@" separator is used for word splitting and for slRhyme keys, so a word that
             // itself contains "@" would not split back into the same pair.
             Regex regex = new Regex("@");
@@ -81,11 +81,11 @@ namespace PoetHelper
                         {
                             fWord = true;
                             num3 = 0;
-                            box = new ListBox();
+                            lbStanza = new ListBox();
                         }
                         if (fWord)
                         {
-                            box.Items.Add(s);
+                            lbStanza.Items.Add(s);
                             num3++;
                         }
                     }
@@ -98,40 +98,39 @@ namespace PoetHelper
                         {
                             if (fWord)
                             {
-                                flag2 = true;
+                                fStanzaEnd = true;
                             }
                         }
                     }
                     // The last line always flushes, even with no break after it, so the final
                     // stanza is not lost. It also flushes when no words were gathered, but then
                     // num3 is 0 and the pair search is skipped.
-                    if ((flag2 && fWord) || (num8 == (this.lbText.Items.Count - 1)))
+                    if ((fStanzaEnd && fWord) || (num8 == (this.lbText.Items.Count - 1)))
                     {
-                        new ListBox();
                         // A stanza of a single line has no partner and produces no pairs.
                         if (num3 >= 2)
                         {
-                            // textArray2 has its matched words blanked out as passes go on.
-                            // textArray3 keeps an untouched copy of the same words for the
+                            // sLastWords has its matched words blanked out as passes go on.
+                            // sLastWordsCopy keeps an untouched copy of the same words for the
                             // backward pass further down.
-                            textArray2 = new string[num3];
-                            textArray3 = new string[num3];
+                            sLastWords = new string[num3];
+                            sLastWordsCopy = new string[num3];
                             num3 = 0;
-                            for (num9 = 0; num9 < box.Items.Count; num9++)
+                            for (num9 = 0; num9 < lbStanza.Items.Count; num9++)
                             {
                                 // Spaces become "@" and runs of "@" are collapsed, so the last
                                 // split element is the last word even with double spaces. For
                                 // example, "The  night  is  Long," becomes "The@night@is@Long,"
                                 // and yields "long,". Punctuation stays attached, since only
                                 // ToLower is applied.
-                                this.s = ((string)box.Items[num9]).Trim().Replace(" ", "@");
+                                this.s = ((string)lbStanza.Items[num9]).Trim().Replace(" ", "@");
                                 while (this.s.Contains("@@"))
                                 {
                                     this.s = this.s.Replace("@@", "@");
                                 }
-                                textArray = regex.Split(this.s);
-                                textArray2[num3] = textArray[textArray.Length - 1].ToLower();
-                                textArray3[num3] = textArray2[num3];
+                                sWords = regex.Split(this.s);
+                                sLastWords[num3] = sWords[sWords.Length - 1].ToLower();
+                                sLastWordsCopy[num3] = sLastWords[num3];
                                 num3++;
                             }
                             // Passes go from a four-letter ending down to one letter, so the
@@ -140,18 +139,18 @@ namespace PoetHelper
                             // three-letter pass. A word shorter than the pass length is skipped in
                             // that pass.
                             num3 = 4;
-                            for (num10 = 0; num10 < (textArray2.Length ); num10++)
+                            for (num10 = 0; num10 < sLastWords.Length; num10++)
                             {
-                                this.s = textArray2[num10];
+                                this.s = sLastWords[num10];
                                 if (!string.IsNullOrEmpty(this.s))
                                 {
                                     str = this.s;
                                     if (str.Length >= num3)
                                     {
                                         str3 = this.s.Substring(str.Length - 4, 4);
-                                        for (num11 = num10 + 1; num11 < textArray2.Length; num11++)
+                                        for (num11 = num10 + 1; num11 < sLastWords.Length; num11++)
                                         {
-                                            this.s = textArray2[num11];
+                                            this.s = sLastWords[num11];
                                             if (!string.IsNullOrEmpty(this.s))
                                             {
                                                 str2 = this.s;
@@ -206,8 +205,8 @@ namespace PoetHelper
                                                         // inner search. Each word joins at most one pair per
                                                         // pass, and a paired word is out of all later passes
                                                         // of this stanza.
-                                                        textArray2[num11] = string.Empty;
-                                                        textArray2[num10] = string.Empty;
+                                                        sLastWords[num11] = string.Empty;
+                                                        sLastWords[num10] = string.Empty;
                                                         break;
                                                     }
                                                 }
@@ -220,18 +219,18 @@ namespace PoetHelper
                             // Same search as the four-letter pass with a three-letter ending. It
                             // only sees words still left unpaired.
                             num3 = 3;
-                            for (num12 = 0; num12 < textArray2.Length; num12++)
+                            for (num12 = 0; num12 < sLastWords.Length; num12++)
                             {
-                                this.s = textArray2[num12];
+                                this.s = sLastWords[num12];
                                 if (!string.IsNullOrEmpty(this.s))
                                 {
                                     str = this.s;
                                     if (str.Length >= num3)
                                     {
                                         str3 = this.s.Substring(str.Length - 3, 3);
-                                        for (num13 = num12 + 1; num13 < textArray2.Length; num13++)
+                                        for (num13 = num12 + 1; num13 < sLastWords.Length; num13++)
                                         {
-                                            this.s = textArray2[num13];
+                                            this.s = sLastWords[num13];
                                             if (!string.IsNullOrEmpty(this.s))
                                             {
                                                 str2 = this.s;
@@ -271,8 +270,8 @@ namespace PoetHelper
                                                                 num5++;
                                                             }
                                                         }
-                                                        textArray2[num13] = string.Empty;
-                                                        textArray2[num12] = string.Empty;
+                                                        sLastWords[num13] = string.Empty;
+                                                        sLastWords[num12] = string.Empty;
                                                         break;
                                                     }
                                                 }
@@ -284,18 +283,18 @@ namespace PoetHelper
                             this.s = string.Empty;
                             // Same search with a two-letter ending.
                             num3 = 2;
-                            for (num14 = 0; num14 < textArray2.Length; num14++)
+                            for (num14 = 0; num14 < sLastWords.Length; num14++)
                             {
-                                this.s = textArray2[num14];
+                                this.s = sLastWords[num14];
                                 if (!string.IsNullOrEmpty(this.s))
                                 {
                                     str = this.s;
                                     if (str.Length >= num3)
                                     {
                                         str3 = this.s.Substring(str.Length - 2, 2);
-                                        for (num15 = num14 + 1; num15 < textArray2.Length; num15++)
+                                        for (num15 = num14 + 1; num15 < sLastWords.Length; num15++)
                                         {
-                                            this.s = textArray2[num15];
+                                            this.s = sLastWords[num15];
                                             if (!string.IsNullOrEmpty(this.s))
                                             {
                                                 str2 = this.s;
@@ -335,8 +334,8 @@ namespace PoetHelper
                                                                 num5++;
                                                             }
                                                         }
-                                                        textArray2[num15] = string.Empty;
-                                                        textArray2[num14] = string.Empty;
+                                                        sLastWords[num15] = string.Empty;
+                                                        sLastWords[num14] = string.Empty;
                                                         break;
                                                     }
                                                 }
@@ -349,18 +348,18 @@ namespace PoetHelper
                             // Same search with only the last letter. Any two remaining words
                             // ending in the same letter pair here.
                             num3 = 1;
-                            for (num16 = 0; num16 < textArray2.Length; num16++)
+                            for (num16 = 0; num16 < sLastWords.Length; num16++)
                             {
-                                this.s = textArray2[num16];
+                                this.s = sLastWords[num16];
                                 if (!string.IsNullOrEmpty(this.s))
                                 {
                                     str = this.s;
                                     if (str.Length >= num3)
                                     {
                                         str3 = this.s.Substring(str.Length - 1, 1);
-                                        for (num17 = num16 + 1; num17 < textArray2.Length; num17++)
+                                        for (num17 = num16 + 1; num17 < sLastWords.Length; num17++)
                                         {
-                                            this.s = textArray2[num17];
+                                            this.s = sLastWords[num17];
                                             if (!string.IsNullOrEmpty(this.s))
                                             {
                                                 str2 = this.s;
@@ -400,8 +399,8 @@ namespace PoetHelper
                                                                 num5++;
                                                             }
                                                         }
-                                                        textArray2[num17] = string.Empty;
-                                                        textArray2[num16] = string.Empty;
+                                                        sLastWords[num17] = string.Empty;
+                                                        sLastWords[num16] = string.Empty;
                                                         break;
                                                     }
                                                 }
@@ -411,19 +410,19 @@ namespace PoetHelper
                                 }
                             }
                         }
-                        // Resets the stanza state so the next qualifying line opens a new box.
+                        // Resets the stanza state so the next qualifying line opens a new lbStanza.
                         fWord = false;
-                        flag2 = false;
+                        fStanzaEnd = false;
                         num3 = 0;
                     }
                 }
-                // Runs after the stanza loop, so textArray2 here holds only the words of the
+                // Runs after the stanza loop, so sLastWords here holds only the words of the
                 // stanza flushed most recently. It pairs leftover words whose second-to-last
                 // letter matches, for example "cat," and "sad" on 'a'. The null test covers a text
                 // in which no stanza had two lines.
-                for (int i = 0; textArray2 != null && i < textArray2.Length; i++)
+                for (int i = 0; sLastWords != null && i < sLastWords.Length; i++)
                 {
-                    s = textArray2[i];
+                    s = sLastWords[i];
 
                     if (!string.IsNullOrEmpty(s))
                     {
@@ -433,9 +432,9 @@ namespace PoetHelper
                             // The character at Length - 2 is compared. For "moon" that is 'o'.
                             // Words shorter than 2 are skipped.
                             str3 = s.Substring(str.Length - 2, 1);
-                            for (int j = i + 1; j < textArray2.Length; j++)
+                            for (int j = i + 1; j < sLastWords.Length; j++)
                             {
-                                s = textArray2[j];
+                                s = sLastWords[j];
                                 if (!string.IsNullOrEmpty(s))
                                 {
                                     str2 = s;
@@ -475,8 +474,8 @@ namespace PoetHelper
                                                     num5++;
                                                 }
                                             }
-                                            textArray2[j] = string.Empty;
-                                            textArray2[i] = string.Empty;
+                                            sLastWords[j] = string.Empty;
+                                            sLastWords[i] = string.Empty;
                                             break;
                                         }
                                     }
@@ -487,26 +486,26 @@ namespace PoetHelper
                 }
 
 
-                string otherParam = string.Empty;
-                string otherParam2 = string.Empty;
+                string sLast1 = string.Empty;
+                string sLast2 = string.Empty;
 
                 // Backward pass for words still unpaired. Each one is compared with earlier words
-                // from the untouched copy textArray3, so a word already used in another pair can
+                // from the untouched copy sLastWordsCopy, so a word already used in another pair can
                 // be a partner again. Either the second-to-last or the last letter must match. The
                 // first earlier match wins, searching from the nearest line back.
-                for (int i = 0; textArray2 != null && i < textArray2.Length; i++)
+                for (int i = 0; sLastWords != null && i < sLastWords.Length; i++)
                 {
-                    s = textArray2[i];
+                    s = sLastWords[i];
                     if (!string.IsNullOrEmpty(s))
                     {
                         str = s;
                         if (str.Length >= 2)
                         {
                             str3 = s.Substring(str.Length - 2, 1);
-                            otherParam = s.Substring(str.Length - 1, 1);
+                            sLast1 = s.Substring(str.Length - 1, 1);
                             for (int j = i - 1; j >= 0; j--)
                             {
-                                s = textArray3[j];
+                                s = sLastWordsCopy[j];
                                 if (!string.IsNullOrEmpty(s))
                                 {
                                     str2 = s;
@@ -514,8 +513,8 @@ namespace PoetHelper
                                     if (str2.Length >= 2)
                                     {
                                         str4 = s.Substring(str2.Length - 2, 1);
-                                        otherParam2 = s.Substring(str2.Length - 1, 1);
-                                        if (((str4 == str3) || (otherParam2 == otherParam)) && (str != str2))
+                                        sLast2 = s.Substring(str2.Length - 1, 1);
+                                        if (((str4 == str3) || (sLast2 == sLast1)) && (str != str2))
                                         {
                                             if (this.slRhyme.Contains(str + "@" + str2))
                                             {
@@ -549,9 +548,9 @@ namespace PoetHelper
                                                 }
                                             }
                                             // Only the current word is blanked here. The earlier
-                                            // partner comes from textArray3 and stays available to
+                                            // partner comes from sLastWordsCopy and stays available to
                                             // later words.
-                                            textArray2[i] = string.Empty;
+                                            sLastWords[i] = string.Empty;
                                             break;
                                         }
                                     }
@@ -576,59 +575,58 @@ namespace PoetHelper
                         // The widths split the view into 2/8, 3/8 and 3/8, each minus 10. For an
                         // 800-pixel view that gives 190, 290 and 290. The column order here must
                         // match the order that bRhymeInDic_Click reads back.
-                        this.lvRhyme.Columns.Add("Повторов", (int)((((2 * this.lvRhyme.Width) / 8) - 10)), HorizontalAlignment.Left);
-                        this.lvRhyme.Columns.Add("Слово", (int)((((3 * this.lvRhyme.Width) / 8)) - 10), HorizontalAlignment.Left);
-                        this.lvRhyme.Columns.Add("Рифма", (int)((((3 * this.lvRhyme.Width) / 8)) - 10), HorizontalAlignment.Left);
+                        this.lvRhyme.Columns.Add("Повторов", 2 * this.lvRhyme.Width / 8 - 10, HorizontalAlignment.Left);
+                        this.lvRhyme.Columns.Add("Слово", 3 * this.lvRhyme.Width / 8 - 10, HorizontalAlignment.Left);
+                        this.lvRhyme.Columns.Add("Рифма", 3 * this.lvRhyme.Width / 8 - 10, HorizontalAlignment.Left);
                     }
                     else
                     {
-                        this.lvRhyme.Columns.Add("Слово", (int)((((3 * this.lvRhyme.Width) / 8)) - 10), HorizontalAlignment.Left);
-                        this.lvRhyme.Columns.Add("Рифма", (int)((((3 * this.lvRhyme.Width) / 8)) - 10), HorizontalAlignment.Left);
+                        this.lvRhyme.Columns.Add("Слово", 3 * this.lvRhyme.Width / 8 - 10, HorizontalAlignment.Left);
+                        this.lvRhyme.Columns.Add("Рифма", 3 * this.lvRhyme.Width / 8 - 10, HorizontalAlignment.Left);
                         // In word-first order the count column gets +10 instead of -10. For 800
                         // pixels that gives 290, 290 and 210.
-                        this.lvRhyme.Columns.Add("Повторов", (int)((((2 * this.lvRhyme.Width) / 8)) + 10), HorizontalAlignment.Left);
+                        this.lvRhyme.Columns.Add("Повторов", 2 * this.lvRhyme.Width / 8 + 10, HorizontalAlignment.Left);
                     }
                     int index = 0;
-                    string textArray5 = string.Empty;
-                    new StringBuilder();
-                    SortedList list2 = new SortedList();
+                    string sWord = string.Empty;
+                    SortedList slByCount = new SortedList();
                     if (this.rbSort2.Checked)
                     {
-                        string sp = string.Empty;
-                        string textArray14 = string.Empty;
+                        string sRow = string.Empty;
+                        string sRhyme = string.Empty;
                         foreach (DictionaryEntry entry in this.slRhyme)
                         {
-                            // The count is put in front of the key, as in "00003|moon@soon". list2
+                            // The count is put in front of the key, as in "00003|moon@soon". slByCount
                             // then sorts by count first and by word pair second. Because the old
                             // key stays in the string, the keys stay unique.
                             this.s = entry.Value.ToString() + "|" + entry.Key.ToString();
-                            list2.Add(this.s, entry.Key);
+                            slByCount.Add(this.s, entry.Key);
                         }
-                        string[] textArray12 = new string[list2.Count];
+                        string[] sRows = new string[slByCount.Count];
                         num10 = 0;
-                        foreach (DictionaryEntry entry2 in list2)
+                        foreach (DictionaryEntry entry2 in slByCount)
                         {
                             this.s = (string)entry2.Key;
                             index = this.s.IndexOf("|") + 1;
                             num3 = this.s.Length - index;
-                            textArray5 = this.s.Substring(index, num3).Trim();
+                            sWord = this.s.Substring(index, num3).Trim();
                             this.s = this.s.Substring(0, this.s.IndexOf("|")).Trim();
-                            textArray12[num10] = this.s + "|" + textArray5;
+                            sRows[num10] = this.s + "|" + sWord;
                             num10++;
                         }
-                        // list2 is ascending, so reading the array from the end lists the highest
+                        // slByCount is ascending, so reading the array from the end lists the highest
                         // counts first. Equal counts come out in reverse word order.
-                        for (num11 = textArray12.Length - 1; num11 >= 0; num11--)
+                        for (num11 = sRows.Length - 1; num11 >= 0; num11--)
                         {
-                            sp = textArray12[num11].Trim();
-                            this.s = sp.Substring(0, sp.IndexOf("|")).Trim();
+                            sRow = sRows[num11].Trim();
+                            this.s = sRow.Substring(0, sRow.IndexOf("|")).Trim();
                             // Splits "count|word@rhyme" into the count, the word and the rhyme,
                             // for example "00003", "moon" and "soon". Only the first "@" is used
                             // as the split point.
-                            textArray5 = sp.Substring(sp.IndexOf("|") + 1, textArray12[num11].Length - textArray12[num11].IndexOf("|") - 1).Trim();
-                            textArray14 = textArray5.Substring(textArray5.IndexOf("@") + 1, textArray5.Length - textArray5.IndexOf("@") - 1);
-                            textArray5 = textArray5.Substring(0, textArray5.IndexOf("@"));
-                            this.vWriteRhyme(this.s, textArray5, textArray14);
+                            sWord = sRow.Substring(sRow.IndexOf("|") + 1, sRows[num11].Length - sRows[num11].IndexOf("|") - 1).Trim();
+                            sRhyme = sWord.Substring(sWord.IndexOf("@") + 1, sWord.Length - sWord.IndexOf("@") - 1);
+                            sWord = sWord.Substring(0, sWord.IndexOf("@"));
+                            this.vWriteRhyme(this.s, sWord, sRhyme);
                         }
                     }
                     else
@@ -638,9 +636,9 @@ namespace PoetHelper
                             this.s = ((string)entry3.Key).Trim();
                             // In word-first order the rows follow the SortedList key order, which
                             // is alphabetical by "word@rhyme".
-                            textArray5 = this.s.Substring(0, this.s.IndexOf("@"));
+                            sWord = this.s.Substring(0, this.s.IndexOf("@"));
                             this.s = this.s.Substring(this.s.IndexOf("@") + 1, this.s.Length - this.s.IndexOf("@") - 1);
-                            this.vWriteRhyme(textArray5, this.s, (string)entry3.Value);
+                            this.vWriteRhyme(sWord, this.s, (string)entry3.Value);
                         }
                     }
                 }
@@ -667,31 +665,31 @@ namespace PoetHelper
         }
         private void bRhymeInDic_Click(object sender, EventArgs e)
         {
-            string str = null;
-            string str2 = null;
+            string sWord = null;
+            string sRhyme = null;
             // The size before the merge, used for the change message below.
             int count = this.workDict.Count;
-            string str4 = string.Empty;
+            string sRepeats = string.Empty;
             if (this.lvRhyme.Items.Count > 0)
             {
-                int num3;
-                for (num3 = 0; num3 < this.lvRhyme.Items.Count; num3++)
+                int iRow;
+                for (iRow = 0; iRow < this.lvRhyme.Items.Count; iRow++)
                 {
                     // The cell order must follow the column layout in vGetRhymeView. In
                     // count-first order the word is in SubItems[1], not in Text.
                     if (this.rbSort2.Checked)
                     {
-                        str4 = this.lvRhyme.Items[num3].Text;
-                        str = this.lvRhyme.Items[num3].SubItems[1].Text;
-                        str2 = this.lvRhyme.Items[num3].SubItems[2].Text;
+                        sRepeats = this.lvRhyme.Items[iRow].Text;
+                        sWord = this.lvRhyme.Items[iRow].SubItems[1].Text;
+                        sRhyme = this.lvRhyme.Items[iRow].SubItems[2].Text;
                     }
                     else
                     {
-                        str = this.lvRhyme.Items[num3].Text;
-                        str2 = this.lvRhyme.Items[num3].SubItems[1].Text;
-                        str4 = this.lvRhyme.Items[num3].SubItems[2].Text;
+                        sWord = this.lvRhyme.Items[iRow].Text;
+                        sRhyme = this.lvRhyme.Items[iRow].SubItems[1].Text;
+                        sRepeats = this.lvRhyme.Items[iRow].SubItems[2].Text;
                     }
-                    this.vAddRhymeToDic(str, str2);
+                    this.vAddRhymeToDic(sWord, sRhyme);
                 }
             }
             else
@@ -726,31 +724,31 @@ namespace PoetHelper
         /// Adds one pair to workDict: a new word gets "@rhyme@", a known word gains the rhyme
         /// unless it holds it already.
         /// </summary>
-        private void vAddRhymeToDic(string str, string str2)
+        private void vAddRhymeToDic(string sWord, string sRhyme)
         {
-            if (this.workDict.Contains(str))
+            if (this.workDict.Contains(sWord))
             {
-                this.s = this.workDict.Translate(str);
+                this.s = this.workDict.Translate(sWord);
                 // The rhyme is wrapped in "@" so that a rhyme that is only part of a
                 // stored rhyme is not taken as already present. For example, "oon" is not
                 // found inside "@moon@".
-                if (!this.s.Contains("@" + str2 + "@"))
+                if (!this.s.Contains("@" + sRhyme + "@"))
                 {
                     // The old entry is removed first and then added again with the longer
                     // value.
-                    this.workDict.HashTable.Remove(str);
-                    this.s = this.s + "@" + str2 + "@";
+                    this.workDict.HashTable.Remove(sWord);
+                    this.s = this.s + "@" + sRhyme + "@";
                     // Joining "@a@" and "@b@" gives "@a@@b@". Collapsing the double "@"
                     // gives "@a@b@".
                     this.s = this.s.Replace("@@", "@");
-                    this.workDict.Add(str, this.s);
+                    this.workDict.Add(sWord, this.s);
                 }
             }
             else
             {
                 // A new word gets a value that starts and ends with "@", which vGetAllWord
                 // and vGetRhyme expect when they strip the outer markers.
-                this.workDict.Add(str, "@" + str2 + "@");
+                this.workDict.Add(sWord, "@" + sRhyme + "@");
             }
         }
 
@@ -775,7 +773,7 @@ namespace PoetHelper
                 else
                 {
 
-                    bool flag = false;
+                    bool fError = false;
                     // File.Create truncates an existing file before serializing starts, so a
                     // failed Serialize can leave the old dictionary file empty or partly written.
                     FileStream stream = null;
@@ -789,15 +787,15 @@ namespace PoetHelper
                     {
                         // Only serialization, I/O and access errors are caught and reported.
                         // Any other exception leaves this method.
-                        flag = true;
+                        fError = true;
                     }
                     catch (IOException)
                     {
-                        flag = true;
+                        fError = true;
                     }
                     catch (UnauthorizedAccessException)
                     {
-                        flag = true;
+                        fError = true;
                     }
                     finally
                     {
@@ -810,7 +808,7 @@ namespace PoetHelper
                             formatter = null;
                         }
                     }
-                    if (flag)
+                    if (fError)
                     {
 
                         this.s = "Ошибка сохранения словаря в файл " + this.sWorkDict + "\nПопробуйте сохранить словарь по кнопке!";
@@ -846,15 +844,15 @@ namespace PoetHelper
         /// </summary>
         private void bDelRhyme_Click(object sender, EventArgs e)
         {
-            int num2;
-            for (num2 = 0; num2 < this.lvRhyme.Items.Count; num2++)
+            int iRow;
+            for (iRow = 0; iRow < this.lvRhyme.Items.Count; iRow++)
             {
-                if (this.lvRhyme.Items[num2].Checked)
+                if (this.lvRhyme.Items[iRow].Checked)
                 {
-                    this.lvRhyme.Items[num2].Remove();
+                    this.lvRhyme.Items[iRow].Remove();
                     // Removing a row shifts the later rows down, so the index is reset to -1. The
                     // loop increment then restarts the scan at 0, and no checked row is skipped.
-                    num2 = -1;
+                    iRow = -1;
                 }
             }
         }
@@ -875,7 +873,7 @@ namespace PoetHelper
             this.lvDic.GridLines = true;
             this.lvDic.View = View.Details;
             this.lvDic.FullRowSelect = true;
-            this.lvDic.Columns.Add("Слово", (int)(this.lvDic.Width / 5), HorizontalAlignment.Left);
+            this.lvDic.Columns.Add("Слово", this.lvDic.Width / 5, HorizontalAlignment.Left);
             // A width of -2 makes the column fill the rest of the view's width.
             this.lvDic.Columns.Add("Рифма", -2, HorizontalAlignment.Left);
             foreach (DictionaryEntry entry in this.workDict.HashTable)
@@ -926,8 +924,8 @@ namespace PoetHelper
         /// </summary>
         private void bChange_Click(object sender, EventArgs e)
         {
-            string str = this.rtbWord.Text.ToLower();
-            if (string.IsNullOrEmpty(str))
+            string sWord = this.rtbWord.Text.ToLower();
+            if (string.IsNullOrEmpty(sWord))
             {
                 MessageBox.Show(" Отсутствует текст слова для поиска рифма!!", "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
@@ -935,9 +933,9 @@ namespace PoetHelper
             {
                 MessageBox.Show(" Отсутствует текст рифм к слову!!", "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
-            else if (this.workDict != null && this.workDict.Contains(str))
+            else if (this.workDict != null && this.workDict.Contains(sWord))
             {
-                this.workDict.HashTable.Remove(str);
+                this.workDict.HashTable.Remove(sWord);
                 this.s = this.rtbRhyme.Text;
                 // Both ";" and "," count as separators. All spaces are removed, so a rhyme of
                 // several words is stored as one joined word.
@@ -946,7 +944,7 @@ namespace PoetHelper
                 this.s = this.s.Replace(" ", string.Empty);
                 // The old entry is already removed at this point. Declining the save keeps the
                 // change in memory, with fChangeDic set.
-                this.workDict.Add(str, "@" + this.s.Trim() + "@");
+                this.workDict.Add(sWord, "@" + this.s.Trim() + "@");
                 this.s = " Изменения внесены в словарь, сохранить!!";
                 this.fChangeDic = true;
                 if (MessageBox.Show(this.s, "Вопрос", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.No)
@@ -960,7 +958,7 @@ namespace PoetHelper
             }
             else
             {
-                MessageBox.Show(" Словарь не содержит рифм к слову " + str + "!!", "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(" Словарь не содержит рифм к слову " + sWord + "!!", "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
@@ -980,17 +978,17 @@ namespace PoetHelper
                 this.s = " Вы уверены, что хотите удалить рифмы, помеченные галочками??";
                 if (MessageBox.Show(this.s, "Вопрос", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.No)
                 {
-                    int num2;
-                    for (num2 = 0; num2 < this.lvDic.Items.Count; num2++)
+                    int iRow;
+                    for (iRow = 0; iRow < this.lvDic.Items.Count; iRow++)
                     {
-                        if (this.lvDic.Items[num2].Checked)
+                        if (this.lvDic.Items[iRow].Checked)
                         {
-                            this.s = this.lvDic.Items[num2].Text;
-                            this.lvDic.Items[num2].Remove();
+                            this.s = this.lvDic.Items[iRow].Text;
+                            this.lvDic.Items[iRow].Remove();
                             this.workDict.HashTable.Remove(this.s);
                             // Each removal shifts the rows, so the scan restarts from the first
                             // row.
-                            num2 = -1;
+                            iRow = -1;
                         }
                     }
                     this.vSaveThis();
@@ -1057,15 +1055,13 @@ namespace PoetHelper
             {
                 if (!string.IsNullOrEmpty(this.rtbWord.Text))
                 {
-                    string str2 = this.rtbWord.Text.ToLower();
-                    if (!(string.IsNullOrEmpty(str2) || (str2 == "")))
+                    string sWord = this.rtbWord.Text.ToLower();
+                    if (!(string.IsNullOrEmpty(sWord) || (sWord == "")))
                     {
                         this.rtbRhyme.Text = string.Empty;
-                        new SortedList();
-                        new StringBuilder();
-                        if (this.workDict.Contains(str2))
+                        if (this.workDict.Contains(sWord))
                         {
-                            this.s = this.workDict.Translate(str2);
+                            this.s = this.workDict.Translate(sWord);
                             // The rhymes are shown only for a value that starts with "@". Any
                             // other value leaves rtbRhyme empty.
                             if (this.s.IndexOf("@") == 0)
@@ -1084,23 +1080,23 @@ namespace PoetHelper
                         this.lvSearch.View = View.Details;
                         this.lvSearch.FullRowSelect = true;
                         this.lvSearch.Columns.Add("Слова поиска", this.lvSearch.Width - 10, HorizontalAlignment.Left);
-                        string str3 = string.Empty;
+                        string sFound = string.Empty;
                         // Prefix search starts at two typed letters.
-                        if (str2.Length >= 2)
+                        if (sWord.Length >= 2)
                         {
                             StringBuilder builder = new StringBuilder();
                             foreach (DictionaryEntry entry in this.workDict.HashTable)
                             {
                                 key = (string)entry.Key;
-                                if ((((str2.Length != 2) || (key.Length != 2)) && ((str2.Length != 3) || (key.Length != 3))) && ((str2.Length != 4) || (key.Length != 4)))
+                                if ((((sWord.Length != 2) || (key.Length != 2)) && ((sWord.Length != 3) || (key.Length != 3))) && ((sWord.Length != 4) || (key.Length != 4)))
                                 {
                                     // Only keys strictly longer than the typed word count, so the
                                     // word itself is never listed. For example, "ли" finds "лиса"
                                     // but not "ли".
-                                    if (str2.Length < key.Length)
+                                    if (sWord.Length < key.Length)
                                     {
-                                        this.s = key.Substring(0, str2.Length);
-                                        if (this.s == str2)
+                                        this.s = key.Substring(0, sWord.Length);
+                                        if (this.s == sWord)
                                         {
                                             // Matches are wrapped in "@" so that the Contains test
                                             // below matches whole keys only.
@@ -1109,25 +1105,25 @@ namespace PoetHelper
                                     }
                                 }
                             }
-                            int num4 = 0;
-                            str3 = builder.ToString();
+                            int iFound = 0;
+                            sFound = builder.ToString();
                             // The search list follows the order of lvDic rows. Words in workDict
                             // that have no row in lvDic are not shown.
-                            if (!string.IsNullOrEmpty(str3) && (this.lvDic.Items.Count > 0))
+                            if (!string.IsNullOrEmpty(sFound) && (this.lvDic.Items.Count > 0))
                             {
-                                int num5;
-                                for (num5 = 0; num5 < this.lvDic.Items.Count; num5++)
+                                int iRow;
+                                for (iRow = 0; iRow < this.lvDic.Items.Count; iRow++)
                                 {
-                                    this.s = "@" + this.lvDic.Items[num5].Text + "@";
-                                    if (str3.Contains(this.s))
+                                    this.s = "@" + this.lvDic.Items[iRow].Text + "@";
+                                    if (sFound.Contains(this.s))
                                     {
-                                        this.vWriteSearch(this.lvDic.Items[num5].Text);
+                                        this.vWriteSearch(this.lvDic.Items[iRow].Text);
                                         // Only the first match is scrolled into view and checked.
-                                        if (num4 == 0)
+                                        if (iFound == 0)
                                         {
-                                            this.lvDic.EnsureVisible(num5);
-                                            this.lvDic.Items[num5].Checked = true;
-                                            num4++;
+                                            this.lvDic.EnsureVisible(iRow);
+                                            this.lvDic.Items[iRow].Checked = true;
+                                            iFound++;
                                         }
                                     }
                                 }
@@ -1166,18 +1162,18 @@ namespace PoetHelper
             if (!this.fBlock)
             {
                 this.fBlock = true;
-                string str = string.Empty;
+                string sRhymes = string.Empty;
                 if (this.lvSearch.SelectedItems.Count > 0)
                 {
                     this.s = this.lvSearch.SelectedItems[0].Text;
                     this.rtbWord.Text = this.s;
-                    str = this.workDict.Translate(this.s);
+                    sRhymes = this.workDict.Translate(this.s);
                     // Only a value in the "@...@" form updates the rhyme box and the check marks.
-                    if (str.IndexOf("@") == 0)
+                    if (sRhymes.IndexOf("@") == 0)
                     {
-                        str = str.Substring(1, str.Length - 2);
-                        str = str.Replace("@", "; ");
-                        this.rtbRhyme.Text = str;
+                        sRhymes = sRhymes.Substring(1, sRhymes.Length - 2);
+                        sRhymes = sRhymes.Replace("@", "; ");
+                        this.rtbRhyme.Text = sRhymes;
                         if (this.lvDic.CheckedItems.Count > 0)
                         {
                             while (this.lvDic.CheckedItems.Count > 0)
@@ -1187,15 +1183,15 @@ namespace PoetHelper
                         }
                         if (this.lvDic.Items.Count > 0)
                         {
-                            int num3;
+                            int iRow;
                             // The first row whose text equals the chosen word is scrolled to and
                             // checked.
-                            for (num3 = 0; num3 < this.lvDic.Items.Count; num3++)
+                            for (iRow = 0; iRow < this.lvDic.Items.Count; iRow++)
                             {
-                                if (this.lvDic.Items[num3].Text == this.s)
+                                if (this.lvDic.Items[iRow].Text == this.s)
                                 {
-                                    this.lvDic.EnsureVisible(num3);
-                                    this.lvDic.Items[num3].Checked = true;
+                                    this.lvDic.EnsureVisible(iRow);
+                                    this.lvDic.Items[iRow].Checked = true;
                                     break;
                                 }
                             }

@@ -20,38 +20,35 @@ namespace PoetHelper
                 return;
             }
             this.openFileDialog1.Filter = "Файлы словарей (*.dct)|*.dct";
-            bool flag = false;
+            bool fError = false;
             if (Directory.Exists(this.sDirSave))
             {
                 this.openFileDialog1.InitialDirectory = this.sDirSave;
             }
-            PoetHelper.Dictionary dictionary = null;
+            Dictionary dictionary = null;
             if (this.openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                string str = string.Empty;
-                string str1 = string.Empty;
-                string str2 = string.Empty;
-                string str3 = string.Empty;
+                string sText = string.Empty;
+                string sNewRhymes = string.Empty;
+                string sRhymes = string.Empty;
+                string sRhyme = string.Empty;
                 Stream stream = null;
                 BinaryFormatter binaryFormatter = null;
-                dictionary = new PoetHelper.Dictionary();
+                dictionary = new Dictionary();
                 try
                 {
-                    try
-                    {
-                        stream = new FileStream(this.openFileDialog1.FileName, FileMode.Open, FileAccess.Read);
-                        binaryFormatter = new BinaryFormatter();
-                        binaryFormatter.Binder = new DictionaryBinder();
-                        dictionary = binaryFormatter.Deserialize(stream) as PoetHelper.Dictionary;
-                    }
-                    catch (System.Runtime.Serialization.SerializationException)
-                    {
-                        flag = true;
-                    }
-                    catch (IOException)
-                    {
-                        flag = true;
-                    }
+                    stream = new FileStream(this.openFileDialog1.FileName, FileMode.Open, FileAccess.Read);
+                    binaryFormatter = new BinaryFormatter();
+                    binaryFormatter.Binder = new DictionaryBinder();
+                    dictionary = binaryFormatter.Deserialize(stream) as Dictionary;
+                }
+                catch (System.Runtime.Serialization.SerializationException)
+                {
+                    fError = true;
+                }
+                catch (IOException)
+                {
+                    fError = true;
                 }
                 finally
                 {
@@ -64,11 +61,11 @@ namespace PoetHelper
                         binaryFormatter = null;
                     }
                 }
-                if (flag || dictionary == null)
+                if (fError || dictionary == null)
                 {
-                    str = string.Concat("Не удалось загрузить словарь - ", this.openFileDialog1.FileName, "!\n");
-                    str = string.Concat(str, "Возможно файл словаря поврежден или создан в другой версии программы!!!!");
-                    MessageBox.Show(str, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    sText = "Не удалось загрузить словарь - " + this.openFileDialog1.FileName + "!\n";
+                    sText += "Возможно файл словаря поврежден или создан в другой версии программы!!!!";
+                    MessageBox.Show(sText, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     dictionary = null;
                     return;
                 }
@@ -78,36 +75,36 @@ namespace PoetHelper
                 foreach (System.Collections.DictionaryEntry dictionaryEntry in dictionary.HashTable)
                 {
                     this.pb2.Value = this.pb2.Value + 1;
-                    str1 = dictionaryEntry.Value as string;
-                    str = dictionaryEntry.Key as string;
-                    if (!this.workDict.Contains(str))
+                    sNewRhymes = dictionaryEntry.Value as string;
+                    sText = dictionaryEntry.Key as string;
+                    if (!this.workDict.Contains(sText))
                     {
-                        this.workDict.Add(str, str1);
+                        this.workDict.Add(sText, sNewRhymes);
                     }
                     else
                     {
-                        str2 = this.workDict.Translate(str);
-                        string[] strArrays1 = regex.Split(str1);
-                        for (int i = 0; i < strArrays1.Length; i++)
+                        sRhymes = this.workDict.Translate(sText);
+                        string[] arrNewRhymes = regex.Split(sNewRhymes);
+                        for (int i = 0; i < arrNewRhymes.Length; i++)
                         {
-                            str3 = strArrays1[i];
-                            if (!string.IsNullOrEmpty(str3))
+                            sRhyme = arrNewRhymes[i];
+                            if (!string.IsNullOrEmpty(sRhyme))
                             {
-                                if (!str2.Contains(string.Concat("@", str3, "@")))
+                                if (!sRhymes.Contains("@" + sRhyme + "@"))
                                 {
-                                    str2 = string.Concat(str2, str3, "@");
+                                    sRhymes = sRhymes + sRhyme + "@";
                                 }
                             }
                         }
-                        this.workDict.HashTable.Remove(str);
-                        this.workDict.Add(str, str2);
+                        this.workDict.HashTable.Remove(sText);
+                        this.workDict.Add(sText, sRhymes);
                     }
                 }
                 this.pb2.Value = 0;
                 this.vSaveThis();
                 this.vClear();
                 this.vLoadView();
-                this.slb.Text = string.Concat(new string[] { "Загружен и сохранен рабочий словарь: ", this.sWorkDict, " объемом ", this.workDict.Count.ToString(), " записей" });
+                this.slb.Text = "Загружен и сохранен рабочий словарь: " + this.sWorkDict + " объемом " + this.workDict.Count.ToString() + " записей";
                 this.vClearSgeetDic();
                 this.fChangeDic = false;
             }
@@ -194,24 +191,24 @@ namespace PoetHelper
                 MessageBox.Show(this.s, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return null;
             }
-            string str = this.tbWord.Text.ToLower();
-            if (string.IsNullOrEmpty(str))
+            string sWord = this.tbWord.Text.ToLower();
+            if (string.IsNullOrEmpty(sWord))
             {
                 MessageBox.Show(" Отсутствует текст слова для поиска рифма!!", "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return null;
             }
-            return str;
+            return sWord;
         }
 
         // показать в lvRh рифмы слова из рабочего словаря
-        private void vShowPoemRhymes(string str)
+        private void vShowPoemRhymes(string sWord)
         {
             this.lvRh.Items.Clear();
-            if (this.workDict.Contains(str))
+            if (this.workDict.Contains(sWord))
             {
-                foreach (string str2 in this.workDict.Translate(str).Split(new char[] { '@' }, StringSplitOptions.RemoveEmptyEntries))
+                foreach (string sRhyme in this.workDict.Translate(sWord).Split(new char[] { '@' }, StringSplitOptions.RemoveEmptyEntries))
                 {
-                    this.lvRh.Items.Add(str2);
+                    this.lvRh.Items.Add(sRhyme);
                 }
             }
             if (this.lvRh.Items.Count > 0)
@@ -220,65 +217,65 @@ namespace PoetHelper
             }
             else
             {
-                this.lbRhSearch.Text = "Рифмы к слову \"" + str + "\" не найдены";
+                this.lbRhSearch.Text = "Рифмы к слову \"" + sWord + "\" не найдены";
             }
         }
 
         private void bSearchRh_Click(object sender, EventArgs e)
         {
-            string str = this.sGetPoemWord();
-            if (str != null)
+            string sWord = this.sGetPoemWord();
+            if (sWord != null)
             {
-                this.vShowPoemRhymes(str);
+                this.vShowPoemRhymes(sWord);
             }
         }
 
         private void bAddRh_Click(object sender, EventArgs e)
         {
-            string str = this.sGetPoemWord();
-            if (str == null)
+            string sWord = this.sGetPoemWord();
+            if (sWord == null)
             {
                 return;
             }
-            string str2 = this.tbAddRh.Text.Trim().ToLower();
-            if (string.IsNullOrEmpty(str2))
+            string sRhyme = this.tbAddRh.Text.Trim().ToLower();
+            if (string.IsNullOrEmpty(sRhyme))
             {
                 MessageBox.Show(" Отсутствует текст рифм к слову!!", "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
-            this.vAddRhymeToDic(str, str2);
+            this.vAddRhymeToDic(sWord, sRhyme);
             this.vSaveThis();
             this.vLoadView();
-            this.vShowPoemRhymes(str);
+            this.vShowPoemRhymes(sWord);
         }
 
         private void bDelRh_Click(object sender, EventArgs e)
         {
-            string str = this.sGetPoemWord();
-            if (str == null)
+            string sWord = this.sGetPoemWord();
+            if (sWord == null)
             {
                 return;
             }
-            if (this.lvRh.CheckedItems.Count <= 0 || !this.workDict.Contains(str))
+            if (this.lvRh.CheckedItems.Count <= 0 || !this.workDict.Contains(sWord))
             {
                 this.s = " В списке рифм нет строк помеченных галочкой для удаления??";
                 MessageBox.Show(this.s, "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
-            this.s = this.workDict.Translate(str);
+            this.s = this.workDict.Translate(sWord);
             foreach (ListViewItem item in this.lvRh.CheckedItems)
             {
                 this.s = this.s.Replace("@" + item.Text + "@", "@");
             }
-            this.workDict.HashTable.Remove(str);
+            this.workDict.HashTable.Remove(sWord);
             // слово, у которого не осталось рифм, удаляется из словаря
             if (this.s != "@")
             {
-                this.workDict.Add(str, this.s);
+                this.workDict.Add(sWord, this.s);
             }
             this.vSaveThis();
             this.vLoadView();
-            this.vShowPoemRhymes(str);
+            this.vShowPoemRhymes(sWord);
         }
     }
 }

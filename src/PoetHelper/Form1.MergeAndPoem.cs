@@ -28,7 +28,7 @@ namespace PoetHelper
             Dictionary dictionary = null;
             if (this.openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                string sText = string.Empty;
+                string sWord = string.Empty;
                 string sNewRhymes = string.Empty;
                 string sRhymes = string.Empty;
                 string sRhyme = string.Empty;
@@ -63,9 +63,9 @@ namespace PoetHelper
                 }
                 if (fError || dictionary == null)
                 {
-                    sText = "Не удалось загрузить словарь - " + this.openFileDialog1.FileName + "!\n";
-                    sText += "Возможно файл словаря поврежден или создан в другой версии программы!!!!";
-                    MessageBox.Show(sText, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    this.s = "Не удалось загрузить словарь - " + this.openFileDialog1.FileName + "!\n";
+                    this.s += "Возможно файл словаря поврежден или создан в другой версии программы!!!!";
+                    MessageBox.Show(this.s, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     dictionary = null;
                     return;
                 }
@@ -76,14 +76,14 @@ namespace PoetHelper
                 {
                     this.pb2.Value = this.pb2.Value + 1;
                     sNewRhymes = dictionaryEntry.Value as string;
-                    sText = dictionaryEntry.Key as string;
-                    if (!this.workDict.Contains(sText))
+                    sWord = dictionaryEntry.Key as string;
+                    if (!this.workDict.Contains(sWord))
                     {
-                        this.workDict.Add(sText, sNewRhymes);
+                        this.workDict.Add(sWord, sNewRhymes);
                     }
                     else
                     {
-                        sRhymes = this.workDict.Translate(sText);
+                        sRhymes = this.workDict.Translate(sWord);
                         string[] arrNewRhymes = regex.Split(sNewRhymes);
                         for (int i = 0; i < arrNewRhymes.Length; i++)
                         {
@@ -96,8 +96,8 @@ namespace PoetHelper
                                 }
                             }
                         }
-                        this.workDict.HashTable.Remove(sText);
-                        this.workDict.Add(sText, sRhymes);
+                        this.workDict.HashTable.Remove(sWord);
+                        this.workDict.Add(sWord, sRhymes);
                     }
                 }
                 this.pb2.Value = 0;
